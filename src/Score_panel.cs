@@ -1,0 +1,139 @@
+using System;
+using Advertise;
+using UnityEngine;
+
+/// <summary>
+/// End-of-run panel that shows the score and rolls one random offer: reward ad, gacha draw, rating
+/// request or present.
+/// </summary>
+public class Score_panel : MonoBehaviour
+{
+	public UILabel game_score;
+
+	public GameObject addforce;
+
+	public GameObject ads_board;
+
+	public GameObject drawing_board;
+
+	public GameObject characterAds_board;
+
+	public GameObject evaluate_board;
+
+	public GameObject characterAds_button;
+
+	public GameObject ads_button;
+
+	public GameObject drawing_button;
+
+	public GameObject mainmenu;
+
+	public GameObject present_button;
+
+	public GameObject present_button_15;
+
+	public UILabel get_gold_label;
+
+	private void OnEnable()
+	{
+		DateTime d = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+		// Seconds since the Unix epoch as int, compared with the stored "second" value to allow
+		// sharing once an hour.
+		int num = (int)(DateTime.UtcNow - d).TotalSeconds;
+		if (!TempstaticMemory.isShareOn)
+		{
+			if ((num - PlayerPrefs.GetInt("second") > 3600 || PlayerPrefs.GetInt("second") == 0))
+			{
+				TempstaticMemory.isShareOn = true;
+			}
+			else
+			{
+				TempstaticMemory.isShareOn = false;
+			}
+		}
+	}
+
+	private void Start()
+	{
+		this.game_score.text = this.addforce.GetComponent<AddForce>().time.text;
+		// The int overload of Random.Range excludes the upper bound, so num is 1 to 99.
+		int num = UnityEngine.Random.Range(1, 100);
+		if (num >= 1 && num <= 35)
+		{
+			if (AdvertiseManager.getInstance.isRewardLoad)
+			{
+				this.ads_board.SetActive(true);
+				UIEventListener.Get(this.ads_button).onClick += new UIEventListener.VoidDelegate(this.AdsButtonOn);
+			}
+			return;
+		}
+		// 50 is caught here only when gold is short, since 36 to 50 wins first; 54 to 60 falls
+		// through to the present checks.
+		if (num >= 36 && num <= 50 && TempstaticMemory.gold >= 100)
+		{
+			this.drawing_board.SetActive(true);
+			UIEventListener.Get(this.drawing_button).onClick += new UIEventListener.VoidDelegate(this.AdsButtonOn);
+			return;
+		}
+		if (num >= 50 && num <= 53)
+		{
+			return;
+		}
+		if (num >= 61 && num <= 80 && PlayerPrefs.GetInt("vote", 0) == 0)
+		{
+			this.evaluate_board.SetActive(true);
+			return;
+		}
+		if (num >= 81 && num <= 90 && TempstaticMemory.isShareOn)
+		{
+			return;
+		}
+		// Since num never reaches 100, this covers 90 to 99; present_button_15 appears only for 44
+		// when the draw board was skipped.
+		if (num >= 90 && PlayerPrefs.GetInt("present", 0) <= 2)
+		{
+			this.present_button.SetActive(true);
+		}
+		else if (num == 44)
+		{
+			this.present_button_15.SetActive(true);
+		}
+	}
+
+	private void OnDisable()
+	{
+		// Removing handlers that were never added is harmless, so all three are cleared regardless
+		// of which board showed.
+		UIEventListener.Get(this.ads_button).onClick -= new UIEventListener.VoidDelegate(this.AdsButtonOn);
+		UIEventListener.Get(this.characterAds_button).onClick -= new UIEventListener.VoidDelegate(this.AdsButtonOn);
+		UIEventListener.Get(this.drawing_button).onClick -= new UIEventListener.VoidDelegate(this.AdsButtonOn);
+	}
+
+	private void AdsButtonOn(GameObject go)
+	{
+		if (go.Equals(this.ads_button))
+		{
+			this.ads_board.SetActive(false);
+			AdvertiseManager.getInstance.ShowRewardAdvertise();
+			Screen.orientation = ScreenOrientation.Portrait;
+			AdvertiseManager.getInstance.realAction -= new AdvertiseManager.Actiont(this.ShowEndAction);
+			AdvertiseManager.getInstance.realAction += new AdvertiseManager.Actiont(this.ShowEndAction);
+		}
+		if (go.Equals(this.drawing_button) && PlayerPrefs.GetInt("gold", 0) >= 100)
+		{
+			Application.LoadLevel("Gacha");
+		}
+	}
+
+	private void ShowEndAction()
+	{
+		this.get_gold_label = GameObject.Find("get_money_label").GetComponent<UILabel>();
+		// Adds 150 gold to the stored total and label, while the popup text reads "+50".
+		GameObject.Find("money_label").GetComponent<UILabel>().text = (PlayerPrefs.GetInt("gold") + 150).ToString();
+		PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + 150);
+		this.get_gold_label.text = "+50";
+		this.get_gold_label.gameObject.GetComponent<Animator>().SetTrigger("start");
+		GameObject.Find("Menu_board4").GetComponent<Record_Menu_Buttons>().SendMessage("CheckGachaOn", SendMessageOptions.DontRequireReceiver);
+		AdvertiseManager.getInstance.realAction -= new AdvertiseManager.Actiont(this.ShowEndAction);
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; it may only be attached as a marker.
+/// </summary>
+public class touchEffectTrigger : MonoBehaviour {
+}
