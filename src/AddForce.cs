@@ -1,4 +1,5 @@
 using UnityEngine;
+using Assets.Scripts.Const;
 using System.Collections;
 
 /// <summary>

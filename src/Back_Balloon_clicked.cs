@@ -1,4 +1,5 @@
 using UnityEngine;
+using Assets.Scripts.Const;
 
 public class Back_Balloon_clicked : MonoBehaviour {
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using easy;
 
 /// <summary>
 /// A trigger listener for the character list; its if block has no statements, so it only runs the

@@ -1,5 +1,4 @@
 using UnityEngine;
-using easy;
 
 /// <summary>
 /// A trigger listener for the ride list; its if block has no statements.

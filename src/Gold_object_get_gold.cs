@@ -1,4 +1,5 @@
 using UnityEngine;
+using Assets.Scripts.Const;
 
 /// <summary>
 /// Handles a tap on a passing rider: gives gold or time, or sets off a bomb, then speeds the rider

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using easy;
 
 /// <summary>
 /// Day backdrop: fades out when the clock passes 10 mod 20 and fades back in at multiples of 20.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using easy;
 
 /// <summary>
 /// Night backdrop with the opposite timing of Opercity_day: fades in at 10 mod 20 and out at

@@ -1,7 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using easy;
-using EasyMobile;
 using UnityEngine.SceneManagement;
 using UnityEngine.SocialPlatforms;
 

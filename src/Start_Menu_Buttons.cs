@@ -1,8 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using easy;
-using EasyMobile;
-using SoapBubbleDLL;
 using UnityEngine.SceneManagement;
 using UnityEngine.SocialPlatforms;
 using GooglePlayGames;

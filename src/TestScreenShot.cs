@@ -1,9 +1,9 @@
 using UnityEngine;
+using Assets.Scripts.Const;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using LitJson;
-using UnityEngine.UI;
 
 public class TestScreenShot : MonoBehaviour
 {
