@@ -47,7 +47,8 @@ public class GameStart_button : MonoBehaviour {
 		TempstaticMemory.start = true;
 		TempstaticMemory.stop = true;
 		pause.SetActive (true);
-		StartCoroutine(one_seconds_false());
+		// The button hides itself below, which would stop its own coroutine, so AddForce runs it.
+		addforce.GetComponent<AddForce>().StartCoroutine(one_seconds_false());
 		// A missing "carriage_num" reads as 0.
 		player_object.GetComponent<Character_Position_Setting> ().character_position_setting (PlayerPrefs.GetInt("carriage_num"));
 
