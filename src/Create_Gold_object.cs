@@ -282,6 +282,8 @@ public class Create_Gold_object : MonoBehaviour {
 		
 		
 		int time = short.Parse(addforce.GetComponent<AddForce>().time.text);
+		// The spawn odds of horses and miners follow the round's clock.
+		now_time = time;
 	
 		
 		for(int i =0; i < train_count;i ++)

@@ -48,7 +48,7 @@ namespace UnityEngine
 			foreach (GameObject go in Host.SceneObjects())
 				if (go.activeInHierarchy)
 					foreach (Component c in go.components)
-						if (c is T found && (!(c is Behaviour b) || b.enabled)) return found;
+						if (c is T found) return found;
 			return null;
 		}
 	}

@@ -29,10 +29,17 @@ public abstract class GameTest
 		foreach ((FieldInfo field, object value) in initialStatics) field.SetValue(null, value);
 	}
 
-	protected static GameObject Make(string name, GameObject parent = null, bool active = true)
+	/// <summary>An object as a scene holds it: placed at its parent's origin, in local units.</summary>
+	public static GameObject Make(string name, GameObject parent = null, bool active = true)
 	{
 		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
+		if (parent != null)
+		{
+			go.transform.parent = parent.transform;
+			go.transform.localPosition = Vector3.zero;
+			go.transform.localRotation = Quaternion.identity;
+			go.transform.localScale = new Vector3(1f, 1f, 1f);
+		}
 		go.SetActive(active);
 		return go;
 	}

@@ -12,13 +12,7 @@ public class RoundScene
 	public GameStart_BGM bgm;
 	public Animator carriageAnimator, characterAnimator;
 
-	static GameObject Make(string name, GameObject parent = null, bool active = true)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		go.SetActive(active);
-		return go;
-	}
+	static GameObject Make(string name, GameObject parent = null, bool active = true) { return GameTest.Make(name, parent, active); }
 
 	static UILabel Label(string name, GameObject parent, string text)
 	{
