@@ -61,7 +61,7 @@ namespace UnityEngine
 				Resume(c => c.waitingFor is WaitForFixedUpdate);
 			}
 			CallAll("Update");
-			Resume(c => c.sinceFrame < frame && (c.waitingFor is WaitForSeconds ? Time.exact >= c.until - 1e-9
+			Resume(c => c.sinceFrame < frame && (c.waitingFor is WaitForSeconds ? Time.exact >= c.until - 1e-5
 				: !(c.waitingFor is WaitForFixedUpdate || c.waitingFor is WaitForEndOfFrame)));
 			CallAll("LateUpdate");
 			Resume(c => c.waitingFor is WaitForEndOfFrame);

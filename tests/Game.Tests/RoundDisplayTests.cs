@@ -49,7 +49,13 @@ public class RoundDisplayTests : GameTest
 		Assert.True(danger.bools["danger"]);
 		Assert.Equal(255f, countdown.color.r);
 		Assert.Equal(0f, countdown.color.g);
-		Host.Step(0.22f);
+		Host.Step(0.12f);
+		Assert.Equal(255f, countdown.color.g);
+		Host.Step(0.1f);
+		Assert.True(danger.bools["danger"]);
+		Assert.Equal(0f, countdown.color.g);
+		countdown.text = "0";
+		Host.Step(0.3f);
 		Assert.False(danger.bools["danger"]);
 		Assert.Equal(255f, countdown.color.g);
 	}
