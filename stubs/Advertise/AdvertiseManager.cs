@@ -1,6 +1,6 @@
 // Stand-in for the ad service's AdvertiseManager. Not an ad service: loading a reward ad sets
-// isRewardLoad, ShowRewardAdvertise plays it to the end and invokes realAction, and banner and
-// interstitial calls are recorded for the host to read.
+// isRewardLoad; ShowRewardAdvertise plays it to the end (at the end of the frame) and then invokes
+// realAction; banner and interstitial calls are recorded for the host to read.
 using System.Collections.Generic;
 
 namespace Advertise
@@ -26,7 +26,7 @@ namespace Advertise
 		public void ShowRewardAdvertise()
 		{
 			calls.Add("ShowRewardAdvertise");
-			if (realAction != null) realAction();
+			UnityEngine.Host.Later(() => { if (realAction != null) realAction(); });
 		}
 
 		internal static void Reset() { instance = null; }

@@ -23,6 +23,10 @@ namespace UnityEngine
 		internal static int frame;
 		internal static string pendingScene;
 		internal static readonly List<AsyncOperation> pendingLoads = new List<AsyncOperation>();
+		static readonly List<Action> atEndOfFrame = new List<Action>();
+
+		/// <summary>For the other stand-ins: something a service finishes later, at the end of the frame.</summary>
+		internal static void Later(Action action) { atEndOfFrame.Add(action); }
 
 		/// <summary>Exceptions thrown by the game's callbacks; the engine logs them and goes on.</summary>
 		public static readonly List<Exception> errors = new List<Exception>();
@@ -31,7 +35,7 @@ namespace UnityEngine
 		public static void Reset(string sceneName = "")
 		{
 			foreach (GameObject go in objects) go.destroyed = true;
-			objects.Clear(); coroutines.Clear(); pendingDestroy.Clear(); pendingLoads.Clear(); errors.Clear();
+			objects.Clear(); coroutines.Clear(); pendingDestroy.Clear(); pendingLoads.Clear(); errors.Clear(); atEndOfFrame.Clear();
 			pendingScene = null; frame = 0; fixedTime = 0f;
 			Time.Reset(); Input.Reset(); Screen.Reset(); Application.Reset(sceneName);
 			PlayerPrefs.DeleteAll(); Resources.Reset(); Random.InitState(0); Debug.logs.Clear();
@@ -282,6 +286,13 @@ namespace UnityEngine
 
 		static void EndOfFrame()
 		{
+			List<Action> finished = atEndOfFrame.ToList();
+			atEndOfFrame.Clear();
+			foreach (Action action in finished)
+			{
+				try { action(); }
+				catch (Exception e) { errors.Add(e); Debug.logs.Add(e.ToString()); }
+			}
 			List<Object> now = pendingDestroy.ToList();
 			pendingDestroy.Clear();
 			foreach (Object obj in now)

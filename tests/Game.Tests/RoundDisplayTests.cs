@@ -168,8 +168,8 @@ public class RoundDisplayTests : GameTest
 		Host.Frame();
 		Tap(revive.yes_button);
 		Assert.Contains("ShowRewardAdvertise", AdvertiseManager.getInstance.calls);
-		Assert.Equal(14, TempstaticMemory.revival_time);
 		Host.Frame();
+		Assert.Equal(14, TempstaticMemory.revival_time);
 		Assert.Equal("Game", Application.loadedLevelName);
 
 		TempstaticMemory.end = false;
