@@ -95,15 +95,19 @@ public static class SelectScene
 	{
 		GameObject holder = Make("templates", root, false);
 		GameObject[] templates = new GameObject[count];
-		for (int i = 0; i < count; i++)
-		{
-			templates[i] = Make("Item " + i, holder);
-			Make("check", templates[i], false);
-			Make("label", templates[i]).AddComponent<UILabel>();
-			Make("Price", templates[i]);
-			Make("UISprite", templates[i]).AddComponent<UISprite>().color = new Color(0.5f, 0.5f, 0.5f, 1f);
-		}
+		for (int i = 0; i < count; i++) templates[i] = Item(i, holder);
 		return templates;
+	}
+
+	/// <summary>A list button "Item n": its check mark, name label, price tag and greyed picture.</summary>
+	public static GameObject Item(int number, GameObject parent)
+	{
+		GameObject item = Make("Item " + number, parent);
+		Make("check", item, false);
+		Make("label", item).AddComponent<UILabel>();
+		Make("Price", item);
+		Make("UISprite", item).AddComponent<UISprite>().color = new Color(0.5f, 0.5f, 0.5f, 1f);
+		return item;
 	}
 
 	public static GameObject Language(GameObject root)

@@ -138,14 +138,7 @@ public class SelectTests : GameTest
 		TempstaticMemory.character_num = 28;
 		GameObject list = Make("character_list", null, false);
 		list.AddComponent<UICenterOnChild>();
-		for (int i = 1; i < 39; i++)
-		{
-			GameObject item = Make("Item " + i, list);
-			Make("check", item, false);
-			Make("label", item).AddComponent<UILabel>();
-			Make("Price", item);
-			Make("UISprite", item).AddComponent<UISprite>();
-		}
+		for (int i = 1; i < 39; i++) SelectScene.Item(i, list);
 		Character_Manager manager = list.AddComponent<Character_Manager>();
 		manager.bellator_icon = Make("bella_icon", null, false);
 		manager.cross_icon = Make("cross_icon", null, false);
@@ -217,14 +210,7 @@ public class SelectTests : GameTest
 		TempstaticMemory.carriage_num = 27;
 		GameObject list = Make("riding_list", null, false);
 		list.AddComponent<UICenterOnChild>();
-		for (int i = 1; i < 39; i++)
-		{
-			GameObject item = Make("Item " + i, list);
-			Make("check", item, false);
-			Make("label", item).AddComponent<UILabel>();
-			Make("Price", item);
-			Make("UISprite", item).AddComponent<UISprite>();
-		}
+		for (int i = 1; i < 39; i++) SelectScene.Item(i, list);
 		Carriage_Manager manager = list.AddComponent<Carriage_Manager>();
 		manager.bellator_icon = Make("bella_icon", null, false);
 		manager.cross_icon = Make("cross_icon", null, false);
