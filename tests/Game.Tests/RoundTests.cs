@@ -186,4 +186,41 @@ public class RoundTests : GameTest
 		Host.Step(0.6f);
 		Assert.Equal(10, PlayerPrefs.GetInt("gold"));
 	}
+
+	[Theory]
+	[InlineData("touch", 600f, 0f, -1f)]
+	[InlineData("touch", 100f, 0f, 1f)]
+	[InlineData("acceleration", 0f, -0.5f, 1f)]
+	[InlineData("acceleration", 0f, 0.5f, -1f)]
+	[InlineData("acceleration", 0f, 0.2f, 0f)]
+	public void J12_a_touch_on_either_half_or_a_tilt_turns_the_rider(string control, float touchX, float tilt, float turn)
+	{
+		PlayerPrefs.SetString("control_type", control);
+		TempstaticMemory.stop = TempstaticMemory.real_start = true;
+		RoundScene scene = new RoundScene();
+		Host.Frame();
+		if (touchX > 0f) Input.touches.Add(new Touch { position = new Vector2(touchX, 300f) });
+		Input.acceleration = new Vector3(tilt, 0f, 0f);
+		Host.Frame();
+		Assert.Equal(turn * 0.0349f, scene.player.transform.localRotation.z, 3);
+	}
+
+	[Fact]
+	public void J12_signed_in_gold_rewards_are_paid_once_when_a_round_starts()
+	{
+		Social.localUser.Authenticate(null);
+		PlayerPrefs.SetInt("gold", 60);
+		RoundScene scene = new RoundScene();
+		Host.Frame();
+		Assert.Equal(150, PlayerPrefs.GetInt("gold"));
+		Assert.True(Social.progress.ContainsKey("achv9"));
+		Host.Reset("Game");
+		Social.localUser.Authenticate(null);
+		PlayerPrefs.SetInt("gold", 60);
+		PlayerPrefs.SetInt("gold_ac_500", 1);
+		PlayerPrefs.SetInt("gold_ac_1000", 1);
+		new RoundScene();
+		Host.Frame();
+		Assert.Equal(60, PlayerPrefs.GetInt("gold"));
+	}
 }
