@@ -125,7 +125,7 @@ public class AddForce : MonoBehaviour {
 				if (TempstaticMemory.stop && TempstaticMemory.start && TempstaticMemory.real_start) {
 						// short.Parse throws once the text passes 32767 seconds or stops being
 						// numeric.
-						if (short.Parse (time.text) > 0 && short.Parse (time.text) <= 20) {
+						if (short.Parse (time.text) >= 0 && short.Parse (time.text) <= 20) {
 								power_count++;
 								player.GetComponent<Rigidbody> ().angularVelocity = new Vector3 (0, 0, 0.6f);
 						} else if (short.Parse (time.text) > 20 && short.Parse (time.text) <= 40) {
@@ -172,7 +172,7 @@ public class AddForce : MonoBehaviour {
 
 		IEnumerator right_push() {
 				if (TempstaticMemory.stop && TempstaticMemory.start && TempstaticMemory.real_start) {
-						if (short.Parse (time.text) > 0 && short.Parse (time.text) <= 20) {
+						if (short.Parse (time.text) >= 0 && short.Parse (time.text) <= 20) {
 								power_count++;
 								player.GetComponent<Rigidbody> ().angularVelocity = new Vector3 (0, 0, -0.6f);
 						} else if (short.Parse (time.text) > 20 && short.Parse (time.text) <= 40) {

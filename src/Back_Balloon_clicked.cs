@@ -64,6 +64,7 @@ public class Back_Balloon_clicked : MonoBehaviour {
                 money_pos.transform.parent = back_panel.transform;
 
                 
+                TempstaticMemory.gold = PlayerPrefs.GetInt("gold", 0);
                 TempstaticMemory.gold += 2;
                 get_gold_label.text = "+ 2";
                 get_gold_label.GetComponent<Animator>().SetTrigger("start");

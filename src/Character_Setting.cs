@@ -1184,17 +1184,17 @@ public class Character_Setting : MonoBehaviour {
 		building.GetComponent<UISprite>().MakePixelPerfect(); 
 		building_night.GetComponent<UISprite>().MakePixelPerfect(); 
 	
-		// These scale overrides check TempstaticMemory.character_num, not select_num. For example,
+		// These scale overrides check select_num. For example,
 		// 26 gives 0.8 × 0.8. The Select scene has no night copies to scale.
 		if(Application.loadedLevelName.Equals("Game")){
-			if(TempstaticMemory.character_num == 26){
+			if(select_num == 26){
 				building.transform.localScale = new Vector3(0.8f,0.8f);
 				building_night.transform.localScale = new Vector3(0.8f,0.8f);
 				cactus.transform.localScale = new Vector3(0.8f,0.8f);
 				cactus_night.transform.localScale = new Vector3(0.8f,0.8f);			
 			}
 		}else if(Application.loadedLevelName.Equals("Select")){
-			if(TempstaticMemory.character_num == 26){
+			if(select_num == 26){
 				building.transform.localScale = new Vector3(0.8f,0.8f);
 				cactus.transform.localScale = new Vector3(0.8f,0.8f);
 			}
@@ -1202,12 +1202,12 @@ public class Character_Setting : MonoBehaviour {
 
 		// Same check for 33, giving 0.9. It applies to the building only.
 		if(Application.loadedLevelName.Equals("Game")){
-			if(TempstaticMemory.character_num == 33){
+			if(select_num == 33){
 				building.transform.localScale = new Vector3(0.9f,0.9f);
 				building_night.transform.localScale = new Vector3(0.9f,0.9f);
 			}
 		}else if(Application.loadedLevelName.Equals("Select")){
-			if(TempstaticMemory.character_num == 33){
+			if(select_num == 33){
 				building.transform.localScale = new Vector3(0.9f,0.9f);
 			}
 		}

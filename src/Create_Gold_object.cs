@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Spawns horses and miners on repeating random timers and schedules trains against the countdown
-/// shown by AddForce.
+/// Spawns horses and miners on repeating random timers and schedules trains and natives against
+/// the countdown shown by AddForce.
 /// </summary>
 public class Create_Gold_object : MonoBehaviour {
 	public GameObject addforce;
@@ -316,6 +316,43 @@ public class Create_Gold_object : MonoBehaviour {
 				}
 				
 				train_check[i] = false;
+			}
+		}
+		
+		for(int i =0; i < macha_count;i ++)
+		{
+			if(!macha_check[i])
+				continue;
+			
+			// A native appears at its drawn second as one of the five kinds.
+			if(macha_time[i] == time)
+			{
+				GameObject macha = Instantiate(Resources.Load("Prefab/macha")) as GameObject;
+				macha.transform.parent = gameObject.transform;
+				
+				int kind = Random.Range(0,5);
+				if(kind==0) macha.name += "_Reverse";
+				else if(kind==1) macha.name += "_Blind";
+				else if(kind==2) macha.name = "macha_Gold";
+				else if(kind==3) macha.name = "macha_zzz";
+				else macha.name = "macha";
+				
+				int temp = Random.Range(1,3);
+				
+				if(temp==1)
+				{
+					macha.transform.localPosition = new Vector3(-450f,50f,0f);
+					macha.transform.localScale = new Vector3(-1f,1f,1f);
+					macha.GetComponent<Gold_object_move>().right = false;
+				}
+				else
+				{
+					macha.transform.localPosition = new Vector3(450f,50f,0f);
+					macha.transform.localScale = new Vector3(1f,1f,1f);
+					macha.GetComponent<Gold_object_move>().right = true;
+				}
+				
+				macha_check[i] = false;
 			}
 		}
 	}

@@ -11,6 +11,7 @@ public class Fever_coin_get_gold : MonoBehaviour {
         gold_label = GameObject.Find("money_label").GetComponent<UILabel>();
         get_gold_label = GameObject.Find("get_money_label").GetComponent<UILabel>();
         // Every spawned fever coin adds 1 gold as soon as it appears, without needing a tap.
+        TempstaticMemory.gold = PlayerPrefs.GetInt("gold", 0);
         TempstaticMemory.gold += 1;
         get_gold_label.text = "+ 1";
         get_gold_label.GetComponent<Animator>().SetTrigger("start");

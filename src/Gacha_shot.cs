@@ -94,6 +94,8 @@ public class Gacha_shot : MonoBehaviour {
 
 	IEnumerator one_sec_get_item()
 	{
+		TempstaticMemory.gacha_carriage_num = 0;
+		TempstaticMemory.gacha_character_num = 0;
 		// The delay lets the shot animation and box effect play before the prize screen replaces
 		// them.
 		yield return new WaitForSeconds (0.5f);

@@ -47,8 +47,7 @@ public class GameStart_button : MonoBehaviour {
 		TempstaticMemory.start = true;
 		TempstaticMemory.stop = true;
 		pause.SetActive (true);
-		// The button hides itself below, which would stop its own coroutine, so AddForce runs it.
-		addforce.GetComponent<AddForce>().StartCoroutine(one_seconds_false());
+		StartCoroutine(one_seconds_false());
 		// A missing "carriage_num" reads as 0.
 		player_object.GetComponent<Character_Position_Setting> ().character_position_setting (PlayerPrefs.GetInt("carriage_num"));
 

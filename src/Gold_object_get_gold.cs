@@ -279,6 +279,7 @@ public class Gold_object_get_gold : MonoBehaviour {
 					}else{
 						//돈!
 						//원주민 상점 레벨에 따라 금화가 더 나오는 효과
+						TempstaticMemory.gold = PlayerPrefs.GetInt("gold", 0);
 						TempstaticMemory.gold += gold_control_method * TempstaticMemory.IndianGoldMoreEffect;
 											
 						get_gold_label.text = "+ " + gold_control_method.ToString();
@@ -340,8 +341,6 @@ public class Gold_object_get_gold : MonoBehaviour {
 		// Each reward is paid once, guarded by its own flag key, whether or not the player is
 		// signed in.
 		if(value >= 30 && PlayerPrefs.GetInt("indian_ac_30", 0) == 0){
-			// Adds to the saved gold only; TempstaticMemory.gold is not changed here and the next
-			// tap saves over this.
 			PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold", 0) + 30);
 			PlayerPrefs.SetInt("indian_ac_30", 1);
 		}

@@ -128,10 +128,9 @@ public class Score_panel : MonoBehaviour
 	private void ShowEndAction()
 	{
 		this.get_gold_label = GameObject.Find("get_money_label").GetComponent<UILabel>();
-		// Adds 150 gold to the stored total and label, while the popup text reads "+50".
 		GameObject.Find("money_label").GetComponent<UILabel>().text = (PlayerPrefs.GetInt("gold") + 150).ToString();
 		PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + 150);
-		this.get_gold_label.text = "+50";
+		this.get_gold_label.text = "+150";
 		this.get_gold_label.gameObject.GetComponent<Animator>().SetTrigger("start");
 		GameObject.Find("Menu_board4").GetComponent<Record_Menu_Buttons>().SendMessage("CheckGachaOn", SendMessageOptions.DontRequireReceiver);
 		AdvertiseManager.getInstance.realAction -= new AdvertiseManager.Actiont(this.ShowEndAction);

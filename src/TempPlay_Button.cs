@@ -23,6 +23,11 @@ public class TempPlay_Button : MonoBehaviour {
 		UIEventListener.Get(test_play_button).onClick -= new UIEventListener.VoidDelegate(Test_Play);
 		UIEventListener.Get(test_play_button).onClick += new UIEventListener.VoidDelegate(Test_Play);
 		UISprite example = gameObject.transform.FindChild ("example").GetComponent<UISprite>();
+		// With every candidate owned in both sets there is no outfit to try.
+		if (System.Array.TrueForAll(temp_random_number, t => PlayerPrefs.GetInt("m_"+t) == 1 && PlayerPrefs.GetInt("c_"+t) == 1)) {
+			gameObject.SetActive(false);
+			return;
+		}
 		// Random.Range with int bounds excludes the maximum, so the index is always valid.
 		random = Random.Range(0,temp_random_number.Length);
 		Check_have_items (random);
@@ -31,8 +36,7 @@ public class TempPlay_Button : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Redraws while both "m_" and "c_" flags are 1; if every candidate is owned this recursion
-	/// never ends.
+	/// Redraws while both "m_" and "c_" flags are 1; Start makes sure one candidate is not owned.
 	/// </summary>
 	void  Check_have_items(int random_num){
 		int t = temp_random_number[random_num];

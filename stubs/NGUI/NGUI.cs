@@ -9,7 +9,6 @@ public class UIWidget : MonoBehaviour
 	public Color color = new Color(1f, 1f, 1f, 1f);
 	public int depth;
 	public int width = 100;
-	public int height = 100;
 
 	public float alpha
 	{
@@ -17,7 +16,7 @@ public class UIWidget : MonoBehaviour
 		set { color.a = value; }
 	}
 
-	public void SetDimensions(int w, int h) { width = w; height = h; }
+	public void SetDimensions(int w, int h) { width = w; }
 }
 
 public class UILabel : UIWidget
@@ -36,9 +35,14 @@ public class UISprite : UIWidget
 	public string spriteName = "";
 	public UIAtlas atlas;
 
-	/// <summary>Takes the sprite's own size when the atlas knows it.</summary>
+	/// <summary>
+	/// Draws the sprite unscaled: each axis of localScale goes back to 1, keeping its sign; takes the
+	/// sprite's own size when the atlas knows it.
+	/// </summary>
 	public void MakePixelPerfect()
 	{
+		Vector3 s = transform.localScale;
+		transform.localScale = new Vector3(s.x < 0f ? -1f : 1f, s.y < 0f ? -1f : 1f, s.z < 0f ? -1f : 1f);
 		if (atlas != null && atlas.sprites.TryGetValue(spriteName, out Vector2 size)) SetDimensions((int)size.x, (int)size.y);
 	}
 }
@@ -94,9 +98,9 @@ public class UICenterOnChild : MonoBehaviour
 /// <summary>Plays its frames once after it is enabled, then stops.</summary>
 public class UISpriteAnimation : MonoBehaviour
 {
-	public int framesPerSecond = 30;
+	const int framesPerSecond = 30;
 	/// <summary>The frames are the atlas sprites whose names start with this.</summary>
-	public string namePrefix = "";
+	const string namePrefix = "";
 	float played;
 
 	public bool isPlaying { get; private set; }

@@ -38,7 +38,7 @@ namespace UnityEngine
 			objects.Clear(); coroutines.Clear(); pendingDestroy.Clear(); pendingLoads.Clear(); errors.Clear(); atEndOfFrame.Clear();
 			pendingScene = null; frame = 0; fixedTime = 0f;
 			Time.Reset(); Input.Reset(); Screen.Reset(); Application.Reset(sceneName);
-			PlayerPrefs.DeleteAll(); Resources.Reset(); Random.InitState(0); Debug.logs.Clear();
+			PlayerPrefs.DeleteAll(); Resources.Reset(); Random.InitState(0);
 			AudioListener.volume = 1f; Handheld.vibrateCount = 0;
 			Social.Reset(); AndroidJavaObject.startedActivities.Clear();
 			Advertise.AdvertiseManager.Reset(); GooglePlayGames.PlayGamesPlatform.activateCount = 0;
@@ -123,7 +123,7 @@ namespace UnityEngine
 		static object Invoke(MethodInfo m, object target, object[] args)
 		{
 			try { return m.Invoke(target, args); }
-			catch (TargetInvocationException e) { errors.Add(e.InnerException); Debug.logs.Add(e.InnerException.ToString()); return null; }
+			catch (TargetInvocationException e) { errors.Add(e.InnerException); return null; }
 		}
 
 		/// <summary>SendMessage: every MonoBehaviour of an active object that has the method gets it.</summary>
@@ -171,7 +171,7 @@ namespace UnityEngine
 		{
 			if (!owner.gameObject.activeInHierarchy)
 			{
-				Debug.logs.Add("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
+				Debug.Log("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
 			Coroutine co = new Coroutine { owner = owner, routine = routine };
@@ -184,7 +184,7 @@ namespace UnityEngine
 		{
 			bool more;
 			try { more = co.routine.MoveNext(); }
-			catch (Exception e) { errors.Add(e); Debug.logs.Add(e.ToString()); more = false; }
+			catch (Exception e) { errors.Add(e); more = false; }
 			if (!more) { Finish(co); return; }
 			object wait = co.routine.Current;
 			co.waitingFor = wait;
@@ -291,7 +291,7 @@ namespace UnityEngine
 			foreach (Action action in finished)
 			{
 				try { action(); }
-				catch (Exception e) { errors.Add(e); Debug.logs.Add(e.ToString()); }
+				catch (Exception e) { errors.Add(e); }
 			}
 			List<Object> now = pendingDestroy.ToList();
 			pendingDestroy.Clear();

@@ -31,7 +31,6 @@ namespace UnityEngine
 
 		internal Object CloneShallow() { return (Object)MemberwiseClone(); }
 
-		public static Object Instantiate(Object original) { return Host.Clone(original); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Host.Clone(original); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
@@ -69,7 +68,6 @@ namespace UnityEngine
 			get { return !destroyed && !asset && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, new Transform()) { }
 		internal GameObject(string name, Transform t)
 		{
@@ -144,7 +142,6 @@ namespace UnityEngine
 		public string tag { get { return owner.tag; } }
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
-		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
 		public void SendMessage(string methodName, SendMessageOptions options) { owner.SendMessage(methodName, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
 

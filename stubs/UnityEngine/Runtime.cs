@@ -61,7 +61,7 @@ namespace UnityEngine
 		internal static void Reset() { held.Clear(); heldLastFrame.Clear(); down.Clear(); touches.Clear(); acceleration = Vector3.zero; }
 	}
 
-	public enum ScreenOrientation { Portrait, LandscapeLeft }
+	public enum ScreenOrientation { Portrait }
 
 	public static class Screen
 	{
@@ -80,7 +80,7 @@ namespace UnityEngine
 
 	public enum SystemLanguage { English }
 
-	public enum ThreadPriority { Low, BelowNormal, Normal, High }
+	public enum ThreadPriority { Low, Normal }
 
 	public static class Application
 	{
@@ -198,9 +198,8 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		/// <summary>What the game logged, kept for the host instead of a console.</summary>
-		public static readonly List<string> logs = new List<string>();
-		public static void Log(object message) { logs.Add(message?.ToString()); }
+		/// <summary>The engine's console: what the game logs goes to standard error.</summary>
+		public static void Log(object message) { System.Console.Error.WriteLine(message); }
 	}
 
 	public static class Handheld

@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine's Social API (UnityEngine.SocialPlatforms) with a local player, not
-// a sign-in service: Authenticate signs in and answers true; reported progress and scores are kept
-// and answer true; LoadAchievements returns the reported ones (completed at 100 or more); no
-// achievement descriptions are registered; the leaderboard and achievement screens are recorded.
+// a sign-in service: Authenticate signs in and answers true, or, where the host has said sign-in is
+// refused, stays signed out and answers false; reported progress is kept, and progress and scores
+// answer true; LoadAchievements returns the reported ones (completed at 100 or more);
+// LoadAchievementDescriptions returns those the host registered (id, points), as the platform's
+// console would hold them; the leaderboard and achievement screens are recorded.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +20,6 @@ namespace UnityEngine.SocialPlatforms
 	public interface IAchievement
 	{
 		string id { get; }
-		double percentCompleted { get; }
 		bool completed { get; }
 	}
 
@@ -33,8 +34,7 @@ namespace UnityEngine.SocialPlatforms.GameCenter
 {
 	public static class GameCenterPlatform
 	{
-		public static bool completionBannerShown;
-		public static void ShowDefaultAchievementCompletionBanner(bool value) { completionBannerShown = value; }
+		public static void ShowDefaultAchievementCompletionBanner(bool value) { }
 	}
 }
 
@@ -45,7 +45,13 @@ namespace UnityEngine
 		sealed class LocalUser : ILocalUser
 		{
 			public bool authenticated { get; set; }
-			public void Authenticate(Action<bool> callback) { authenticated = true; callback?.Invoke(true); }
+			public void Authenticate(Action<bool> callback) { authenticated = !signInRefused; callback?.Invoke(authenticated); }
+		}
+
+		sealed class AchievementDescription : IAchievementDescription
+		{
+			public string id { get; set; }
+			public int points { get; set; }
 		}
 
 		sealed class Achievement : IAchievement
@@ -56,10 +62,16 @@ namespace UnityEngine
 		}
 
 		static LocalUser user = new LocalUser();
+		static readonly List<IAchievementDescription> descriptions = new List<IAchievementDescription>();
 
-		/// <summary>Highest progress reported per achievement, and scores per leaderboard.</summary>
+		/// <summary>Set by the host: the platform refuses sign-in.</summary>
+		public static bool signInRefused;
+
+		/// <summary>The host registers an achievement as the platform's console holds it.</summary>
+		public static void RegisterAchievement(string id, int points) { descriptions.Add(new AchievementDescription { id = id, points = points }); }
+
+		/// <summary>Highest progress reported per achievement.</summary>
 		public static readonly Dictionary<string, double> progress = new Dictionary<string, double>();
-		public static readonly Dictionary<string, long> scores = new Dictionary<string, long>();
 		public static int leaderboardShown, achievementsShown;
 
 		public static ILocalUser localUser { get { return user; } }
@@ -70,11 +82,7 @@ namespace UnityEngine
 			callback?.Invoke(true);
 		}
 
-		public static void ReportScore(long score, string board, Action<bool> callback)
-		{
-			scores[board] = score;
-			callback?.Invoke(true);
-		}
+		public static void ReportScore(long score, string board, Action<bool> callback) { callback?.Invoke(true); }
 
 		public static void LoadAchievements(Action<IAchievement[]> callback)
 		{
@@ -83,7 +91,7 @@ namespace UnityEngine
 
 		public static void LoadAchievementDescriptions(Action<IAchievementDescription[]> callback)
 		{
-			callback(new IAchievementDescription[0]);
+			callback(descriptions.ToArray());
 		}
 
 		public static void ShowLeaderboardUI() { leaderboardShown++; }
@@ -92,8 +100,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			user = new LocalUser();
-			progress.Clear(); scores.Clear(); leaderboardShown = achievementsShown = 0;
-			SocialPlatforms.GameCenter.GameCenterPlatform.completionBannerShown = false;
+			progress.Clear(); descriptions.Clear(); signInRefused = false; leaderboardShown = achievementsShown = 0;
 		}
 	}
 }

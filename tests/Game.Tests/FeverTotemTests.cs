@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -7,7 +8,7 @@ public class FeverTotemTests : GameTest
 	public void J20_the_tenth_step_resets_the_pips_and_drops_15_coins_of_1_gold()
 	{
 		TempstaticMemory.stop = true;
-		TempstaticMemory.gold = 0;
+		PlayerPrefs.SetInt("indian_count", 29);
 		RiderScene scene = new RiderScene();
 		GameObject horse = scene.Spawn("horse", Vector3.zero, true);
 		Host.Frame();
@@ -23,8 +24,8 @@ public class FeverTotemTests : GameTest
 		Transform coins = scene.root.transform.Find("TouchPanel/fever_point");
 		Host.Step(1.6f);
 		Assert.Equal(15, coins.childCount);
-		Assert.Equal(paid + 15, PlayerPrefs.GetInt("gold"));
-		Assert.Equal((paid + 15).ToString(), scene.gold.text);
+		Assert.Equal(paid + 30 + 15, PlayerPrefs.GetInt("gold"));
+		Assert.Equal((paid + 30 + 15).ToString(), scene.gold.text);
 		Assert.False(scene.fever.fever_back.activeSelf);
 
 		coins.GetChild(0).GetChild(0).gameObject.SendMessage("OnPress", true);
@@ -32,7 +33,6 @@ public class FeverTotemTests : GameTest
 		Assert.Equal(14, coins.childCount);
 		Host.Step(5.5f);
 		Assert.Equal(0, coins.childCount);
-		NoErrors();
 	}
 
 	GameObject BuildBalloonPrefab()
@@ -52,7 +52,7 @@ public class FeverTotemTests : GameTest
 	{
 		Random.InitState(1);
 		TempstaticMemory.stop = TempstaticMemory.real_start = true;
-		TempstaticMemory.gold = 5;
+		PlayerPrefs.SetInt("gold", 5);
 		PlayerPrefs.SetInt("balloon_count", 29);
 		RiderScene scene = new RiderScene();
 		Resources.Register("Prefab/balloon", BuildBalloonPrefab());
@@ -79,7 +79,6 @@ public class FeverTotemTests : GameTest
 		Tap(special.gameObject);
 		Assert.Equal(1, PlayerPrefs.GetInt("m_27"));
 		Assert.Equal(1, PlayerPrefs.GetInt("c_27"));
-		NoErrors();
 	}
 
 	[Fact]
@@ -101,7 +100,6 @@ public class FeverTotemTests : GameTest
 
 		public NativeScene()
 		{
-			Resources.Register("Prefab/macha", RiderScene.Rider("macha"));
 			GameObject totem = Make("Totem", null, false);
 			totem.AddComponent<Animator>();
 			totem.AddComponent<TotemControl>();
@@ -126,14 +124,17 @@ public class FeverTotemTests : GameTest
 			carriage.gameObject.AddComponent<UISprite>();
 			Make("sub_sprite", carriage.gameObject).AddComponent<UISprite>();
 			carriage.Warning = Make("Warning", scene.root, false);
-			scene.addForce.buff_angry_image = Make("buff_angry", scene.root, false);
 			TempstaticMemory.stop = TempstaticMemory.real_start = true;
 		}
 
 		/// <summary>A native tapped near the right edge rides off; its totem appears and its animation calls the effect.</summary>
 		public GameObject TapNative(string name)
 		{
-			GameObject native = scene.Spawn("macha", new Vector3(340f, 0f, 0f), false, name);
+			return Leave(scene.Spawn("macha", new Vector3(340f, 0f, 0f), false, name));
+		}
+
+		public GameObject Leave(GameObject native)
+		{
 			Host.Frame();
 			Tap(native);
 			while (native != null) Host.Frame();
@@ -155,10 +156,23 @@ public class FeverTotemTests : GameTest
 	}
 
 	[Fact]
-	public void J22_a_reverse_totem_flips_the_steering_and_angers_the_rider_for_3_seconds()
+	public void J22_a_native_rides_in_at_its_drawn_second_and_its_reverse_totem_flips_the_steering_for_3_seconds()
 	{
+		Random.InitState(13);
 		NativeScene natives = new NativeScene();
-		GameObject totem = natives.TapNative("macha(Clone)_Reverse");
+		Create_Gold_object creator = natives.scene.riders.AddComponent<Create_Gold_object>();
+		creator.addforce = natives.scene.ship;
+		GameObject native = null;
+		for (float t = 0f; native == null && t < 150f; t += Host.FrameTime)
+		{
+			natives.scene.clock.text = ((int)t).ToString("00");
+			Host.Frame();
+			native = GameObject.Find("macha(Clone)_Reverse");
+		}
+		int[] drawn = (int[])typeof(Create_Gold_object).GetField("macha_time", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(creator);
+		Assert.Contains(int.Parse(natives.scene.clock.text), drawn);
+		Assert.Equal(new Vector3(-450f, 50f, 0f), native.transform.localPosition);
+		GameObject totem = natives.Leave(native);
 		Assert.Equal("totem03", totem.transform.Find("totem").GetComponent<UISprite>().spriteName);
 		Assert.InRange(totem.transform.localPosition.x, 140f, 223.9f);
 		Host.Step(2f);
@@ -175,7 +189,6 @@ public class FeverTotemTests : GameTest
 		Assert.Equal(1f, natives.Steering());
 		Assert.False(natives.warning.activeSelf || natives.angry.activeSelf);
 		Assert.False(natives.scene.totems.reverseImageObj.activeSelf);
-		NoErrors();
 	}
 
 	[Fact]

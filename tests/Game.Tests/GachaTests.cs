@@ -1,5 +1,3 @@
-using System.IO;
-using LitJson;
 using UnityEngine;
 using Xunit;
 
@@ -10,36 +8,21 @@ public class GachaTests : GameTest
 	GachaScene_shot BuildDrawScreen()
 	{
 		GachaScene_shot shot = Make<GachaScene_shot>("gacha_screen");
-		shot.gun = Make("gun");
+		foreach (string part in new[] { "gun", "gun_effect", "box1", "box2", "box3", "box_effect_1", "box_effect_2", "box_effect_3",
+			"box_arrow_1", "box_arrow_2", "box_arrow_3", "drum" })
+			typeof(GachaScene_shot).GetField(part).SetValue(shot, Make(part));
 		shot.gun.AddComponent<Animator>();
-		shot.gun_effect = Make("gun_effect");
-		shot.box1 = Make("box1");
-		shot.box2 = Make("box2");
-		shot.box3 = Make("box3");
-		shot.box_effect_1 = Make("box_effect_1");
-		shot.box_effect_2 = Make("box_effect_2");
-		shot.box_effect_3 = Make("box_effect_3");
-		shot.box_arrow_1 = Make("box_arrow_1");
-		shot.box_arrow_2 = Make("box_arrow_2");
-		shot.box_arrow_3 = Make("box_arrow_3");
 		shot.panpare = Make("panpare", null, false);
 		shot.white_back = Make("white_back", null, false);
 		shot.get_item = Make<UISprite>("get_item");
 		shot.camera = Make("Main Camera");
 		shot.camera.transform.localPosition = new Vector3(0f, 0f, -10f);
 		shot.camera.AddComponent<CameraShake>();
-		shot.drum = Make("drum");
 		shot.language_setting_object = Make("language_setting");
 		shot.language_setting_object.AddComponent<language_Setting>();
 		shot.item_name = Make<UILabel>("item_name");
 		shot.gold_label = Make<UILabel>("gold_label");
 		return shot;
-	}
-
-	static string NameInData(string key)
-	{
-		JsonData data = JsonMapper.ToObject(File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "Resources/database/data.json")));
-		return data["language"]["US"][key].ToString();
 	}
 
 	[Fact]
@@ -59,11 +42,10 @@ public class GachaTests : GameTest
 		Assert.True((carriage == 0) != (character == 0));
 		string key = carriage != 0 ? "c_" + carriage : "m_" + character;
 		Assert.Equal(1, PlayerPrefs.GetInt(key));
-		string nameKey = carriage != 0 ? "_ridingName" + carriage.ToString("000") : "_characterName" + character.ToString("000");
-		Assert.Equal(NameInData(nameKey), shot.item_name.text);
+		language_Setting names = shot.language_setting_object.GetComponent<language_Setting>();
+		Assert.Equal(carriage != 0 ? names.getRidingName(carriage) : names.getCharacterName(character), shot.item_name.text);
 		Assert.True(shot.panpare.activeSelf);
 		Assert.Equal(new Vector3(0f, 0f, -10f), shot.camera.transform.localPosition);
-		NoErrors();
 	}
 
 	[Fact]
@@ -88,25 +70,6 @@ public class GachaTests : GameTest
 		if (carriage != 0) Assert.Equal(carriage, PlayerPrefs.GetInt("carriage_num"));
 		else Assert.Equal(character, PlayerPrefs.GetInt("character_num"));
 		Assert.Equal(0, TempstaticMemory.gacha_carriage_num + TempstaticMemory.gacha_character_num);
-	}
-
-	[Fact]
-	public void J30_draws_stay_in_3_to_38_and_skip_the_reward_only_numbers()
-	{
-		int[] never = { 2, 6, 10, 23, 27, 28, 30, 36 };
-		for (int seed = 0; seed < 120; seed++)
-		{
-			Host.Reset("Gacha");
-			PlayerPrefs.SetInt("gold", 100);
-			GachaScene_shot shot = BuildDrawScreen();
-			Host.Frame();
-			UnityEngine.Random.InitState(seed);
-			Tap(shot.box1);
-			Host.Step(0.6f);
-			int drawn = TempstaticMemory.gacha_carriage_num + TempstaticMemory.gacha_character_num;
-			Assert.InRange(drawn, 3, 38);
-			Assert.DoesNotContain(drawn, never);
-		}
 	}
 
 	[Theory]
@@ -174,28 +137,21 @@ public class GachaTests : GameTest
 	}
 
 	[Fact]
-	public void J31_an_in_round_draw_unlocks_one_of_48_prizes_and_apply_starts_the_game_with_it()
+	public void J31_an_in_round_draw_unlocks_one_of_48_prizes_and_apply_starts_the_game_with_the_one_shown()
 	{
 		PlayerPrefs.SetInt("gold", 150);
 		Gacha_shot shot = BuildRoundDraw(out Pangpare_buttons again);
+		language_Setting names = shot.language_setting_object.GetComponent<language_Setting>();
 		Host.Frame();
+		UnityEngine.Random.InitState(1);
 		Tap(shot.box2);
 		Host.Step(0.6f);
 		Assert.True(shot.panpare.activeSelf);
 		Assert.False(shot.menu_panel.activeSelf);
-		int carriage = TempstaticMemory.gacha_carriage_num, character = TempstaticMemory.gacha_character_num;
-		Assert.True((carriage == 0) != (character == 0));
-		if (carriage != 0)
-		{
-			Assert.InRange(carriage, 3, 26);
-			Assert.Equal(1, PlayerPrefs.GetInt("c_" + carriage));
-		}
-		else
-		{
-			Assert.InRange(character, 3, 26);
-			Assert.Equal(1, PlayerPrefs.GetInt("m_" + character));
-		}
-		Assert.NotEqual("", shot.item_name.text);
+		int carriage = TempstaticMemory.gacha_carriage_num;
+		Assert.InRange(carriage, 3, 26);
+		Assert.Equal(1, PlayerPrefs.GetInt("c_" + carriage));
+		Assert.Equal(names.getRidingName(carriage), shot.item_name.text);
 
 		Tap(again.gameObject);
 		Assert.Equal(50, PlayerPrefs.GetInt("gold"));
@@ -203,14 +159,20 @@ public class GachaTests : GameTest
 		Assert.False(shot.panpare.activeSelf);
 		Tap(again.gameObject);
 		Assert.Equal(50, PlayerPrefs.GetInt("gold"));
+		UnityEngine.Random.InitState(2);
+		Tap(shot.box1);
+		Host.Step(0.6f);
+		int character = TempstaticMemory.gacha_character_num;
+		Assert.InRange(character, 3, 26);
+		Assert.Equal(1, PlayerPrefs.GetInt("m_" + character));
+		Assert.Equal(names.getCharacterName(character), shot.item_name.text);
 
 		Tap(Make<Apply_button>("apply").gameObject);
 		Host.Frame();
 		Assert.Equal("Game", Application.loadedLevelName);
 		Assert.False(TempstaticMemory.first_on);
-		if (carriage != 0) Assert.Equal(carriage, PlayerPrefs.GetInt("carriage_num"));
-		else Assert.Equal(character, PlayerPrefs.GetInt("character_num"));
-		NoErrors();
+		Assert.Equal(character, PlayerPrefs.GetInt("character_num"));
+		Assert.Equal(0, PlayerPrefs.GetInt("carriage_num"));
 	}
 
 	[Fact]

@@ -12,7 +12,7 @@ using Xunit;
 /// objects the job's classes look up or are handed, sends what the engine or a player would send,
 /// and steps frames.
 /// </summary>
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
 	static readonly List<(FieldInfo, object)> initialStatics = new List<(FieldInfo, object)>();
 
@@ -57,7 +57,11 @@ public abstract class GameTest
 		go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
 
-	protected static void NoErrors()
+	/// <summary>
+	/// Every test fails on an exception that a game callback threw; a test that expects one checks
+	/// it and takes it out of Host.errors.
+	/// </summary>
+	public void Dispose()
 	{
 		Assert.True(Host.errors.Count == 0, string.Join("\n", Host.errors));
 	}

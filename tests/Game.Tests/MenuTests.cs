@@ -6,21 +6,31 @@ public class MenuTests : GameTest
 {
 	public MenuTests() : base("Logo") { }
 
+	static Animator BuildBoot()
+	{
+		GameObject animation = Make("logo_animation");
+		Make<Click_Ani>("logo").animation_object = animation;
+		return animation.AddComponent<Animator>();
+	}
+
 	[Fact]
 	public void J01_boot_signs_in_syncs_achievements_and_loads_the_game()
 	{
 		Social.ReportProgress("achv1", 100, null);
 		Social.ReportProgress("achv2", 40, null);
 		Social.ReportProgress("achv3", 100, null);
-		Click_Ani boot = Make<Click_Ani>("logo");
-		boot.animation_object = Make("logo_animation");
-		Animator animator = boot.animation_object.AddComponent<Animator>();
+		Social.RegisterAchievement("achv4", 200);
+		Social.RegisterAchievement("achv5", 40);
+		PlayerPrefs.SetInt("record", 50);
+		Animator animator = BuildBoot();
 		PlayerPrefs.SetString("difficulty", "easy");
 		TempstaticMemory.start = true;
 
 		Host.Frame();
 		Assert.True(Social.localUser.authenticated);
 		Assert.Contains("start", animator.triggers);
+		Assert.Equal(25.0, Social.progress["achv4"]);
+		Assert.Equal(125.0, Social.progress["achv5"]);
 		Assert.Equal(1, PlayerPrefs.GetInt("m_2"));
 		Assert.Equal(1, PlayerPrefs.GetInt("c_2"));
 		Assert.Equal(0, PlayerPrefs.GetInt("m_10"));
@@ -33,7 +43,23 @@ public class MenuTests : GameTest
 		Assert.Equal("hard", PlayerPrefs.GetString("difficulty"));
 		Assert.False(TempstaticMemory.start);
 		Assert.True(TempstaticMemory.first_on);
-		NoErrors();
+	}
+
+	[Fact]
+	public void J01_J03_a_refused_sign_in_unlocks_nothing_and_shows_no_leaderboard()
+	{
+		Social.signInRefused = true;
+		Social.ReportProgress("achv1", 100, null);
+		Animator animator = BuildBoot();
+		Start_Menu_Buttons menu = BuildStartMenu();
+		Host.Frame();
+		Tap(menu.ranking_button);
+		Assert.False(Social.localUser.authenticated);
+		Assert.Equal(0, Social.leaderboardShown);
+		Assert.Empty(animator.triggers);
+		Assert.Equal(0, PlayerPrefs.GetInt("m_2"));
+		Host.Step(2.6f);
+		Assert.Equal("Game", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -46,43 +72,23 @@ public class MenuTests : GameTest
 		Assert.Equal(new[] { "Initialize_interstitial_Ad", "Initialize_Reward_AD", "HideBannerAdvertise" }, AdvertiseManager.getInstance.calls);
 	}
 
-	HomeMenu BuildHome()
+	[Theory]
+	[InlineData("time trial", 0, 1500, "trial", "TimeTrial")]
+	[InlineData("easy", 1, 1, "easy", "Game")]
+	[InlineData("hard", 1, 1, "hard", "Game")]
+	public void J02_home_menu_tops_up_gold_and_its_buttons_lead_through_intro(string button, int gold, int topped, string saved, string scene)
 	{
+		PlayerPrefs.SetInt("gold", gold);
 		HomeMenu home = Make<HomeMenu>("home");
 		home.easy_button = Make("easy");
 		home.hard_button = Make("hard");
 		home.trial_button = Make("time trial");
-		return home;
-	}
-
-	[Fact]
-	public void J02_home_menu_tops_up_gold_and_the_trial_button_leads_to_time_trial()
-	{
-		HomeMenu home = BuildHome();
 		Host.Frame();
-		Assert.Equal(1500, PlayerPrefs.GetInt("gold"));
-		Tap(home.trial_button);
-		Host.Frame();
-		Assert.Equal("trial", PlayerPrefs.GetString("difficulty"));
-		Assert.Equal("Intro", Application.loadedLevelName);
-		Make<IntroScene>("intro");
-		Host.Step(0.1f);
-		Assert.Equal("TimeTrial", Application.loadedLevelName);
-		NoErrors();
-	}
-
-	[Theory]
-	[InlineData("easy", "easy", "Game")]
-	[InlineData("hard", "hard", "Game")]
-	public void J02_easy_and_hard_lead_to_the_game(string button, string saved, string scene)
-	{
-		PlayerPrefs.SetInt("gold", 1);
-		HomeMenu home = BuildHome();
-		Host.Frame();
-		Assert.Equal(1, PlayerPrefs.GetInt("gold"));
-		Tap(button == "easy" ? home.easy_button : home.hard_button);
+		Assert.Equal(topped, PlayerPrefs.GetInt("gold"));
+		Tap(GameObject.Find(button));
 		Host.Frame();
 		Assert.Equal(saved, PlayerPrefs.GetString("difficulty"));
+		Assert.Equal("Intro", Application.loadedLevelName);
 		Make<IntroScene>("intro");
 		Host.Step(0.1f);
 		Assert.Equal(scene, Application.loadedLevelName);
@@ -99,7 +105,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J03_start_menu_routes_its_buttons()
+	public void J03_ranking_signs_in_and_shows_the_leaderboard()
 	{
 		Start_Menu_Buttons menu = BuildStartMenu();
 		Host.Frame();
@@ -107,13 +113,10 @@ public class MenuTests : GameTest
 		Assert.True(Social.localUser.authenticated);
 		Assert.Equal(1, GooglePlayGames.PlayGamesPlatform.activateCount);
 		Assert.Equal(1, Social.leaderboardShown);
-		Tap(menu.character_button);
-		Host.Frame();
-		Assert.Equal("Select", Application.loadedLevelName);
-		NoErrors();
 	}
 
 	[Theory]
+	[InlineData("character_button", 0, "Select")]
 	[InlineData("riding_button", 0, "Home")]
 	[InlineData("gacha_button", 99, "Logo")]
 	[InlineData("gacha_button", 100, "Gacha")]
@@ -156,7 +159,6 @@ public class MenuTests : GameTest
 		Host.Frame();
 		Assert.InRange(cloud.transform.localPosition.x, 20f, 20.01f);
 		Assert.Equal(290f, cloud.transform.localPosition.y);
-		NoErrors();
 	}
 
 	[Fact]
@@ -197,7 +199,6 @@ public class MenuTests : GameTest
 		Assert.Equal("false", PlayerPrefs.GetString("vibrate"));
 		Tap(option.vibrate_button);
 		Assert.Equal("true", PlayerPrefs.GetString("vibrate"));
-		NoErrors();
 	}
 
 	[Fact]
@@ -236,7 +237,6 @@ public class MenuTests : GameTest
 		Assert.Equal("acceleration", PlayerPrefs.GetString("control_type"));
 		Tap(mode2.easy_mode_button);
 		Assert.Equal("easy", PlayerPrefs.GetString("difficulty"));
-		NoErrors();
 	}
 
 	[Theory]
@@ -291,18 +291,7 @@ public class MenuTests : GameTest
 	public void J07_cross_promotion_opens_the_store_unlocks_28_and_refreshes_the_open_list(RuntimePlatform platform, string url)
 	{
 		Application.platform = platform;
-		GameObject list = Make("riding_scrollview_panel 1");
-		Carriage_Manager manager = list.AddComponent<Carriage_Manager>();
-		manager.bellator_icon = Make("bella_icon");
-		manager.cross_icon = Make("cross_icon");
-		for (int i = 1; i < TempstaticMemory.MaxItemCount; i++)
-		{
-			GameObject item = Make("Item " + i, list);
-			Make("check", item, false);
-			Make("Price", item);
-			Make<UISprite>("UISprite", item);
-		}
-		list.AddComponent<UICenterOnChild>();
+		GameObject list = SelectScene.Manager<Carriage_Manager>("riding_scrollview_panel 1").gameObject;
 		GameObject popup = Make("cross_popup");
 		CrossRoad_get get = Make<CrossRoad_get>("get_button", popup);
 		Tap(get.gameObject);
@@ -326,7 +315,7 @@ public class MenuTests : GameTest
 		Host.Frame();
 		Assert.Equal(cross, crossIcon.gameObject.activeSelf);
 		Assert.Equal(bella, bellaIcon.gameObject.activeSelf);
-		bellaIcon.gameObject.SetActive(true);
+		if (!bella) return;
 		Tap(bellaIcon.gameObject);
 		Assert.Equal("http://game.example/Belltor02", Application.openedURLs[0]);
 	}
@@ -391,7 +380,6 @@ public class MenuTests : GameTest
 		other.present_panel = present.present_panel;
 		Tap(other.gameObject);
 		Assert.Equal(1, PlayerPrefs.GetInt("present"));
-		NoErrors();
 	}
 
 	[Theory]

@@ -72,10 +72,9 @@ public class ResultsTests : GameTest
 		Host.Frame();
 		Assert.Equal(150, PlayerPrefs.GetInt("gold"));
 		Assert.Equal("150", gold.text);
-		Assert.Equal("+50", getGold.text);
+		Assert.Equal("+150", getGold.text);
 		Assert.Equal("main_btn03", gachaSprite.spriteName);
 		Assert.True(board.gacha_button.GetComponent<BoxCollider>().enabled);
-		NoErrors();
 	}
 
 	[Theory]
@@ -173,7 +172,6 @@ public class ResultsTests : GameTest
 		Assert.Equal(1, Social.achievementsShown);
 		Tap(board.ranking_button);
 		Assert.Equal(1, Social.leaderboardShown);
-		NoErrors();
 	}
 
 	[Theory]

@@ -1,4 +1,5 @@
 using UnityEngine;
+using static GameTest;
 
 /// <summary>
 /// The "Game" scene parts the riders, taps, fever and totems look up by name, and the prefabs they
@@ -12,8 +13,6 @@ public class RiderScene
 	public Fever_count fever;
 	public TotemManage totems;
 
-	static GameObject Make(string name, GameObject parent = null, bool active = true) { return GameTest.Make(name, parent, active); }
-
 	public RiderScene()
 	{
 		root = Make("UI Root");
@@ -24,6 +23,7 @@ public class RiderScene
 		clock = Make("time", root).AddComponent<UILabel>();
 		clock.text = "00";
 		addForce.time = clock;
+		addForce.buff_angry_image = Make("buff_angry", root, false);
 		gold = Make("money_label", root).AddComponent<UILabel>();
 		getGold = Make("get_money_label", root).AddComponent<UILabel>();
 		getGold.gameObject.AddComponent<Animator>();
@@ -57,6 +57,7 @@ public class RiderScene
 		Make("miner_arm02", miner.transform.Find("miner_arm01").gameObject).AddComponent<UISprite>();
 		Resources.Register("Prefab/miner", miner);
 		Resources.Register("Prefab/train", Rider("train"));
+		Resources.Register("Prefab/macha", Rider("macha"));
 		Resources.Register("Prefab/Explosion", Make("Explosion", null, false));
 		GameObject coinHolder = Make("fever_gold_pos", null, false);
 		Make("fever_gold", coinHolder).AddComponent<Fever_coin_get_gold>();

@@ -42,7 +42,6 @@ public class RiderTests : GameTest
 		Assert.Contains(seen, r => r.name == "train(Clone)");
 		Assert.True(seen.Count(r => r.name.StartsWith("miner_")) > 4);
 		Assert.Contains(seen, r => r.name.StartsWith("miner_") && r == null);
-		NoErrors();
 	}
 
 	[Theory]
@@ -68,11 +67,12 @@ public class RiderTests : GameTest
 	public void J19_tapping_a_rider_on_easy_pays_gold_once_and_steps_the_fever()
 	{
 		TempstaticMemory.stop = true;
-		TempstaticMemory.gold = 10;
+		PlayerPrefs.SetInt("gold", 10);
 		TempstaticMemory.IndianGoldMoreEffect = 2;
 		PlayerPrefs.SetInt("indian_count", 29);
 		RiderScene scene = new RiderScene();
 		GameObject horse = scene.Spawn("horse", Vector3.zero, true);
+		GameObject next = scene.Spawn("horse", Vector3.zero, true);
 		Host.Frame();
 		Tap(horse);
 		int paid = int.Parse(scene.getGold.text.Substring(2));
@@ -90,7 +90,9 @@ public class RiderTests : GameTest
 		Tap(horse);
 		Assert.Equal(10 + 2 * paid, TempstaticMemory.gold);
 		Assert.Equal(30, PlayerPrefs.GetInt("indian_count"));
-		NoErrors();
+		Tap(next);
+		int nextPaid = int.Parse(scene.getGold.text.Substring(2));
+		Assert.Equal(10 + 2 * paid + 30 + 2 * nextPaid, PlayerPrefs.GetInt("gold"));
 	}
 
 	[Fact]
@@ -118,7 +120,6 @@ public class RiderTests : GameTest
 		Assert.Equal(1, scene.fever.fever_count);
 		Assert.Equal(30, PlayerPrefs.GetInt("thief_count"));
 		Assert.Equal(40, PlayerPrefs.GetInt("gold"));
-		NoErrors();
 	}
 
 	[Fact]

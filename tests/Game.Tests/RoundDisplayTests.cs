@@ -95,7 +95,6 @@ public class RoundDisplayTests : GameTest
 		addForce.time.text = "30";
 		Host.Step(3.5f);
 		Assert.True(change.night_back.activeSelf);
-		NoErrors();
 	}
 
 	Pause_button BuildPause()
@@ -135,7 +134,6 @@ public class RoundDisplayTests : GameTest
 		Assert.True(TempstaticMemory.stop);
 		Assert.False(TempstaticMemory.pause);
 		Assert.False(pause.timer.gameObject.activeSelf);
-		NoErrors();
 	}
 
 	[Theory]

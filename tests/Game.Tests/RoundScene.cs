@@ -1,4 +1,5 @@
 using UnityEngine;
+using static GameTest;
 
 /// <summary>
 /// The objects of the "Game" scene that a round's classes look up by name or are handed.
@@ -11,8 +12,6 @@ public class RoundScene
 	public GameStart_button startButton;
 	public GameStart_BGM bgm;
 	public Animator carriageAnimator, characterAnimator;
-
-	static GameObject Make(string name, GameObject parent = null, bool active = true) { return GameTest.Make(name, parent, active); }
 
 	static UILabel Label(string name, GameObject parent, string text)
 	{
@@ -42,6 +41,10 @@ public class RoundScene
 		GameObject carriageSprite = Make("carrige_sprite", Make("carriage_object", ship));
 		carriageSprite.AddComponent<UISprite>();
 		carriageAnimator = carriageSprite.AddComponent<Animator>();
+		Make("sub_sprite", carriageSprite).AddComponent<UISprite>();
+		Carrige_Setting carriageSetting = carriageSprite.AddComponent<Carrige_Setting>();
+		carriageSetting.enabled = false;
+		carriageSetting.Warning = Make("Warning", root, false);
 		player = Make("player_object", ship);
 		player.AddComponent<Rigidbody>().useGravity = false;
 		player.AddComponent<BoxCollider>().enabled = false;

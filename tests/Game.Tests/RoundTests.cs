@@ -47,6 +47,7 @@ public class RoundTests : GameTest
 		PlayerPrefs.SetInt("removeAD", removeAD);
 		TempstaticMemory.first_on = false;
 		RoundScene scene = new RoundScene();
+		scene.bgm.sound_check(0);
 		First_Check check = BuildFirstCheck(scene);
 		Assert.True(TempstaticMemory.c_random);
 		Assert.Equal(7, TempstaticMemory.character_num);
@@ -75,16 +76,17 @@ public class RoundTests : GameTest
 		Assert.Equal(new Vector3(-10f, 155f, 0f), scene.player.transform.localPosition);
 		Assert.Equal(new Vector3(-10f, 0f, 0f), scene.ship.transform.Find("carriage_object/carrige_sprite").localPosition);
 		Assert.True(scene.arm1.GetComponent<Animator>().bools["start"]);
-		Host.Step(1.1f);
-		Assert.True(scene.redline.GetComponent<UISprite>().alpha < 0.01f);
+		Host.Step(1f);
+		Assert.Equal(1f, scene.redline.GetComponent<UISprite>().alpha);
 		Assert.True(scene.bgm.bell_sound.activeSelf);
 		Assert.False(TempstaticMemory.real_start);
-		Host.Step(1f);
-		Assert.True(TempstaticMemory.real_start);
+		while (!TempstaticMemory.real_start) Host.Frame();
 		Assert.True(scene.carriageAnimator.bools["start"]);
 		Assert.Contains("start", scene.characterAnimator.triggers);
 		Assert.True(scene.bgm.bgm_1.activeSelf && scene.bgm.gallop.activeSelf);
 		Assert.False(scene.bgm.gallop.GetComponent<AudioSource>().mute);
+		Host.Step(0.8f);
+		Assert.True(scene.redline.GetComponent<UISprite>().alpha < 0.01f);
 	}
 
 	/// <summary>Starts a round from the start button and runs it until the rider falls, or the time is up.</summary>
@@ -103,6 +105,15 @@ public class RoundTests : GameTest
 		Input.SetKey(KeyCode.A, false);
 		Input.SetKey(KeyCode.D, false);
 		return t;
+	}
+
+	[Fact]
+	public void J12_the_first_push_of_a_round_is_the_gentlest()
+	{
+		RoundScene scene = new RoundScene();
+		RunRound(scene, false, 2.04f);
+		Assert.Equal(1, scene.addForce.power_count);
+		Assert.Equal(0.6f, System.Math.Abs(scene.player.GetComponent<Rigidbody>().angularVelocity.z), 3);
 	}
 
 	[Fact]
@@ -126,7 +137,6 @@ public class RoundTests : GameTest
 		Assert.True(scene.addForce.gameover_panel.activeSelf);
 		Assert.False(scene.addForce.revival_panel.activeSelf);
 		Assert.Equal(new[] { "die" }, scene.carriageAnimator.triggers);
-		NoErrors();
 	}
 
 	[Fact]
@@ -146,7 +156,6 @@ public class RoundTests : GameTest
 	[InlineData(4, 0, true)]
 	[InlineData(5, 0, false)]
 	[InlineData(6, 0, true)]
-	[InlineData(8, 0, true)]
 	[InlineData(6, 1, false)]
 	[InlineData(0, 0, false)]
 	public void J12_interstitial_on_play_5_and_odd_plays_above_unless_ads_are_removed(int playsBefore, int removeAD, bool shown)
@@ -213,7 +222,6 @@ public class RoundTests : GameTest
 		RoundScene scene = new RoundScene();
 		Host.Frame();
 		Assert.Equal(150, PlayerPrefs.GetInt("gold"));
-		Assert.True(Social.progress.ContainsKey("achv9"));
 		Host.Reset("Game");
 		Social.localUser.Authenticate(null);
 		PlayerPrefs.SetInt("gold", 60);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using static GameTest;
 
 /// <summary>
 /// The scenery that Character_Setting and Carrige_Setting dress, and the button rows of the
@@ -6,8 +7,6 @@ using UnityEngine;
 /// </summary>
 public static class SelectScene
 {
-	static GameObject Make(string name, GameObject parent = null, bool active = true) { return GameTest.Make(name, parent, active); }
-
 	static GameObject Sprite(string name, GameObject parent, bool animated = false)
 	{
 		GameObject go = Make(name, parent);
@@ -90,15 +89,6 @@ public static class SelectScene
 		return setting;
 	}
 
-	/// <summary>The button templates "Item 0" to "Item 36" a picker clones, as the scene hands them in.</summary>
-	public static GameObject[] Templates(GameObject root, int count)
-	{
-		GameObject holder = Make("templates", root, false);
-		GameObject[] templates = new GameObject[count];
-		for (int i = 0; i < count; i++) templates[i] = Item(i, holder);
-		return templates;
-	}
-
 	/// <summary>A list button "Item n": its check mark, name label, price tag and greyed picture.</summary>
 	public static GameObject Item(int number, GameObject parent)
 	{
@@ -108,6 +98,36 @@ public static class SelectScene
 		Make("Price", item);
 		Make("UISprite", item).AddComponent<UISprite>().color = new Color(0.5f, 0.5f, 0.5f, 1f);
 		return item;
+	}
+
+	/// <summary>An inactive list with its script, handed the language and the two icons it looks up.</summary>
+	public static T List<T>(string name, GameObject root = null) where T : MonoBehaviour
+	{
+		GameObject list = Make(name, root, false);
+		list.AddComponent<UICenterOnChild>();
+		T script = list.AddComponent<T>();
+		foreach (string icon in new[] { "bellator_icon", "cross_icon" }) typeof(T).GetField(icon).SetValue(script, Make(icon, root, false));
+		typeof(T).GetField("language_setting_object").SetValue(script, Language(root));
+		return script;
+	}
+
+	/// <summary>A manager's list "Item 0" to "Item 38", opened as the scene opens it.</summary>
+	public static T Manager<T>(string name) where T : MonoBehaviour
+	{
+		T manager = List<T>(name);
+		for (int i = 0; i < 39; i++) Item(i, manager.gameObject);
+		manager.gameObject.SetActive(true);
+		return manager;
+	}
+
+	/// <summary>A buy list handed the button templates "Item 0" to "Item 36" it clones.</summary>
+	public static T Buy<T>(string name, GameObject root, string buttons) where T : MonoBehaviour
+	{
+		T buy = List<T>(name, root);
+		GameObject holder = Make("templates", root, false);
+		GameObject[] slots = (GameObject[])typeof(T).GetField(buttons).GetValue(buy);
+		for (int i = 0; i < 37; i++) slots[i] = Item(i, holder);
+		return buy;
 	}
 
 	public static GameObject Language(GameObject root)

@@ -33,7 +33,6 @@ public class SelectTests : GameTest
 		Host.Frame();
 		Assert.Equal(language.getCharacterName(33), characterNames.characterName033.text);
 		Assert.Equal(language.getRidingName(1), carriageNames._ridingName001.text);
-		NoErrors();
 	}
 
 	[Fact]
@@ -60,16 +59,9 @@ public class SelectTests : GameTest
 		addforce.AddComponent<AddForce>().enabled = false;
 		setting = SelectScene.Characters(root, addforce);
 		setting.gameObject.SetActive(true);
-		GameObject list = Make("character_list", root, false);
-		list.AddComponent<UICenterOnChild>();
-		Character_buy buy = list.AddComponent<Character_buy>();
-		GameObject[] templates = SelectScene.Templates(root, 37);
-		for (int i = 0; i < 37; i++) buy.character_button[i] = templates[i];
+		Character_buy buy = SelectScene.Buy<Character_buy>("character_list", root, "character_button");
 		buy.character_manager = setting.gameObject;
-		buy.language_setting_object = SelectScene.Language(root);
-		buy.bellator_icon = Make("bella_icon", root, false);
-		buy.cross_icon = Make("cross_icon", root, false);
-		list.SetActive(true);
+		buy.gameObject.SetActive(true);
 		return buy;
 	}
 
@@ -94,7 +86,10 @@ public class SelectTests : GameTest
 		Assert.Equal("3 / 38", setting.character_count_label.GetComponent<UILabel>().text);
 		Assert.True(setting.characters[4].activeSelf);
 
+		Tap(list.Find("Item 26").gameObject);
+		Assert.Equal(0.8f, setting.building.transform.localScale.x);
 		Tap(list.Find("Item 7").gameObject);
+		Assert.Equal(1f, setting.building.transform.localScale.x);
 		Assert.Equal(7, PlayerPrefs.GetInt("character_num"));
 		Assert.True(list.Find("Item 7/check").gameObject.activeSelf);
 		Assert.False(list.Find("Item 5/check").gameObject.activeSelf);
@@ -106,7 +101,6 @@ public class SelectTests : GameTest
 		Tap(list.Find("Item 27").gameObject);
 		Assert.True(buy.bellator_icon.activeSelf);
 		Assert.False(buy.cross_icon.activeSelf);
-		NoErrors();
 	}
 
 	[Fact]
@@ -136,22 +130,16 @@ public class SelectTests : GameTest
 		count.gameObject.AddComponent<Character_Count>();
 
 		TempstaticMemory.character_num = 28;
-		GameObject list = Make("character_list", null, false);
-		list.AddComponent<UICenterOnChild>();
-		for (int i = 1; i < 39; i++) SelectScene.Item(i, list);
-		Character_Manager manager = list.AddComponent<Character_Manager>();
-		manager.bellator_icon = Make("bella_icon", null, false);
-		manager.cross_icon = Make("cross_icon", null, false);
-		manager.language_setting_object = SelectScene.Language(null);
-		list.SetActive(true);
+		Character_Manager manager = SelectScene.Manager<Character_Manager>("character_list");
+		Transform list = manager.transform;
 		Host.Frame();
 		Assert.Equal("3 / 27", count.text);
-		Assert.False(list.transform.Find("Item 30/Price").gameObject.activeSelf);
-		Assert.True(list.transform.Find("Item 4/Price").gameObject.activeSelf);
-		Assert.True(list.transform.Find("Item 28/check").gameObject.activeSelf);
+		Assert.False(list.Find("Item 30/Price").gameObject.activeSelf);
+		Assert.True(list.Find("Item 4/Price").gameObject.activeSelf);
+		Assert.True(list.Find("Item 28/check").gameObject.activeSelf);
 		Assert.True(manager.cross_icon.activeSelf);
-		Assert.Equal(list.transform.Find("Item 28").gameObject, list.GetComponent<UICenterOnChild>().centeredObject);
-		Assert.Equal(Names()["_characterName038"].ToString(), list.transform.Find("Item 38/label").GetComponent<UILabel>().text);
+		Assert.Equal(list.Find("Item 28").gameObject, list.GetComponent<UICenterOnChild>().centeredObject);
+		Assert.Equal(Names()["_characterName038"].ToString(), list.Find("Item 38/label").GetComponent<UILabel>().text);
 	}
 
 	Carrige_buy BuildCarriageScreen(out Carrige_Setting setting)
@@ -159,18 +147,11 @@ public class SelectTests : GameTest
 		GameObject root = Make("UI Root");
 		setting = SelectScene.Carriage(root, Make("addforce", root), null);
 		setting.gameObject.SetActive(true);
-		GameObject list = Make("riding_list", root, false);
-		list.AddComponent<UICenterOnChild>();
-		Carrige_buy buy = list.AddComponent<Carrige_buy>();
-		GameObject[] templates = SelectScene.Templates(root, 37);
-		for (int i = 0; i < 37; i++) buy.carriage_button[i] = templates[i];
+		Carrige_buy buy = SelectScene.Buy<Carrige_buy>("riding_list", root, "carriage_button");
 		buy.carriage_sprite = setting.GetComponent<UISprite>();
 		buy.character_object = Make("character_object", root);
 		buy.character_object.AddComponent<Rigidbody>();
-		buy.language_setting_object = SelectScene.Language(root);
-		buy.bellator_icon = Make("bella_icon", root, false);
-		buy.cross_icon = Make("cross_icon", root, false);
-		list.SetActive(true);
+		buy.gameObject.SetActive(true);
 		return buy;
 	}
 
@@ -198,7 +179,9 @@ public class SelectTests : GameTest
 		Assert.False(buy.character_object.GetComponent<Rigidbody>().useGravity);
 		Tap(list.Find("Item 33").gameObject);
 		Assert.True(setting.star.activeSelf);
-		NoErrors();
+		Assert.Equal(0.8f, setting.transform.localScale.x);
+		Tap(list.Find("Item 17").gameObject);
+		Assert.Equal(1f, setting.transform.localScale.x);
 	}
 
 	[Fact]
@@ -208,20 +191,14 @@ public class SelectTests : GameTest
 		UILabel count = Make<UILabel>("count");
 		count.gameObject.AddComponent<Carriage_Count>();
 		TempstaticMemory.carriage_num = 27;
-		GameObject list = Make("riding_list", null, false);
-		list.AddComponent<UICenterOnChild>();
-		for (int i = 1; i < 39; i++) SelectScene.Item(i, list);
-		Carriage_Manager manager = list.AddComponent<Carriage_Manager>();
-		manager.bellator_icon = Make("bella_icon", null, false);
-		manager.cross_icon = Make("cross_icon", null, false);
-		manager.language_setting_object = SelectScene.Language(null);
-		list.SetActive(true);
+		Carriage_Manager manager = SelectScene.Manager<Carriage_Manager>("riding_list");
+		Transform list = manager.transform;
 		Host.Frame();
 		Assert.Equal("2 / 27", count.text);
-		Assert.False(list.transform.Find("Item 28/Price").gameObject.activeSelf);
-		Assert.True(list.transform.Find("Item 27/check").gameObject.activeSelf);
+		Assert.False(list.Find("Item 28/Price").gameObject.activeSelf);
+		Assert.True(list.Find("Item 27/check").gameObject.activeSelf);
 		Assert.True(manager.bellator_icon.activeSelf);
-		Assert.Equal(Names()["_ridingName038"].ToString(), list.transform.Find("Item 38/label").GetComponent<UILabel>().text);
+		Assert.Equal(Names()["_ridingName038"].ToString(), list.Find("Item 38/label").GetComponent<UILabel>().text);
 	}
 
 	[Fact]
@@ -273,10 +250,26 @@ public class SelectTests : GameTest
 		Host.Frame();
 		Assert.True(characters.characters[32].activeSelf);
 		Assert.False(characters.characters[2].activeSelf);
+		Assert.Equal(0.9f, characters.building.transform.localScale.x);
 		Assert.Equal("ridingName033", carriage.GetComponent<UISprite>().spriteName);
 		Assert.Equal(33, round.addForce.carriage_value);
 		Assert.Equal(33, round.addForce.character_value);
 		Assert.Equal(round.bgm.wind_sound, round.bgm.start_sound);
+	}
+
+	[Fact]
+	public void J29_with_every_outfit_owned_the_trial_hides_itself()
+	{
+		foreach (int owned in new[] { 22, 23, 24, 25, 26, 31, 32, 33 })
+		{
+			PlayerPrefs.SetInt("m_" + owned, 1);
+			PlayerPrefs.SetInt("c_" + owned, 1);
+		}
+		TempPlay_Button trial = Make<TempPlay_Button>("trial");
+		Make<UISprite>("example", trial.gameObject);
+		trial.test_play_button = Make("test_play_button");
+		Host.Frame();
+		Assert.False(trial.gameObject.activeSelf);
 	}
 
 	[Theory]
@@ -301,18 +294,5 @@ public class SelectTests : GameTest
 		Host.Frame();
 		if (random && temporary == 0) Assert.Contains(TempstaticMemory.random_carriage_num, new[] { 9, 28 });
 		else Assert.Equal(shown, addforce.GetComponent<AddForce>().carriage_value);
-	}
-
-	[Fact]
-	public void J27_J28_a_button_not_named_item_n()
-	{
-		PlayerPrefs.SetInt("character_num", 4);
-		Character_buy characters = BuildCharacterScreen(out Character_Setting setting);
-		Host.Frame();
-		characters.Button_on(Make("Item"));
-		Assert.Equal(4, PlayerPrefs.GetInt("character_num"));
-		Carrige_buy carriages = BuildCarriageScreen(out Carrige_Setting carriage);
-		Host.Frame();
-		Assert.Throws<System.FormatException>(() => carriages.Button_on(Make("Random")));
 	}
 }

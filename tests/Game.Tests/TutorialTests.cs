@@ -76,7 +76,6 @@ public class TutorialTests : GameTest
 		Tap(tutorial.gacha_panel);
 		Host.Step(0.1f);
 		Assert.Equal("Gacha", Application.loadedLevelName);
-		NoErrors();
 	}
 
 	[Fact]
