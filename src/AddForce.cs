@@ -379,7 +379,7 @@ public class AddForce : MonoBehaviour {
 				}
 				hard_Achievement ();
 				yield return new WaitForSeconds (0.5f);
-				if (TempstaticMemory.revival_time == 0 && Time.timeSinceLevelLoad - 1 - first_time > 10) {
+				if (TempstaticMemory.revival_time == 0 && Time.timeSinceLevelLoad - 2.5f - first_time > 10) {
 						revival_panel.SetActive (true);
 				} else {
 						// The carry-over resets, so a second death in the same run cannot revive
@@ -441,12 +441,10 @@ public class AddForce : MonoBehaviour {
 				float _time = 0;
 				addPower = 0.8f;
 				buff_angry_image.SetActive(true);
-				// _time only grows by one frame's deltaTime per 0.15 s wait, so the loop runs far
-				// longer in real time than duringTime reads.
 				while(_time < duringTime) {
 						Small_smoke();
 						yield return new WaitForSeconds(0.15f);
-						_time+=Time.deltaTime;
+						_time+=0.15f;
 				}
 				buff_angry_image.SetActive(false);
 				addPower = 0;
@@ -518,12 +516,12 @@ public class AddForce : MonoBehaviour {
 		private void Gold_Achievement() {
 				int gold_val = PlayerPrefs.GetInt ("gold", 0);
 				if (Social.localUser.authenticated) {
-						if (gold_val >= 30 && PlayerPrefs.GetInt ("gold_ac_500", 0) == 0) {
+						if (gold_val >= 500 && PlayerPrefs.GetInt ("gold_ac_500", 0) == 0) {
 								Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Gold", 500), gold_val / (float)500 * maxDuringTime, result => { });
 								PlayerPrefs.SetInt ("gold", PlayerPrefs.GetInt ("gold", 0) + 30);
 								PlayerPrefs.SetInt ("gold_ac_500", 1);
 						}
-						if (gold_val >= 50 && PlayerPrefs.GetInt ("gold_ac_1000", 0) == 0) {
+						if (gold_val >= 1000 && PlayerPrefs.GetInt ("gold_ac_1000", 0) == 0) {
 								Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Gold", 1000), gold_val / (float)1000 * maxDuringTime, result => { });
 								PlayerPrefs.SetInt ("gold", PlayerPrefs.GetInt ("gold", 0) + 60);
 								PlayerPrefs.SetInt ("gold_ac_1000", 1);

@@ -131,7 +131,7 @@ public class Carrige_Setting : MonoBehaviour {
 		mt_night.transform.FindChild ("bubble").gameObject.SetActive (false);
 		// The default night sky. Cases 27 and 36 replace it.
 		sky_night.GetComponent<UISprite> ().spriteName = "sky01_2";
-		mt_night.transform.FindChild ("bubble").gameObject.SetActive (false);
+		mt.transform.FindChild ("bubble").gameObject.SetActive (false);
 
 		//=========================================[carriage_sprite, 하늘, 구름, 다리]
 		GameObject subtemp = this.gameObject.transform.FindChild ("sub_sprite").gameObject;

@@ -709,9 +709,10 @@ public class Character_Setting : MonoBehaviour {
 				characters[33].SetActive(true);
 
 				// Id 34 is above 33, so the atlas step put the cactus on the second atlas. This
-				// switches the day cactus back to the first atlas, because it reuses the
-				// "obj_03_03" sprite. The night cactus atlas is left as set earlier.
+				// switches both cactuses back to the first atlas, because they reuse the
+				// "obj_03_03" sprites.
 				cactus.GetComponent<UISprite>().atlas = deco_list;
+				cactus_night.GetComponent<UISprite>().atlas = deco_list;
 				cactus.GetComponent<UISprite>().spriteName = "obj_03_03";
 				cactus_night.GetComponent<UISprite>().spriteName = "obj_03_03_night";
 

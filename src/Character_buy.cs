@@ -354,11 +354,11 @@ public class Character_buy : MonoBehaviour {
 			character_manager.GetComponent<Character_Setting> ().Char_Off ();
 			character_manager.GetComponent<Character_Setting> ().Char_Setting ();
 			break;
-		// Item 23 turns on its check but not its label.
 		case "Item 23":
 			TempstaticMemory.character_num = 23;
 			Initialize ();
 			go.transform.FindChild ("check").gameObject.SetActive (true);
+			go.transform.FindChild ("label").gameObject.SetActive (true);
 			
 			character_manager.GetComponent<Character_Setting> ().Char_Off ();
 			character_manager.GetComponent<Character_Setting> ().Char_Setting ();

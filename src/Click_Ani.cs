@@ -56,7 +56,9 @@ public class Click_Ani : MonoBehaviour {
 		
 		if (success) {
 			Debug.Log("Authenticated, checking achievements");
-			animation_object.GetComponent<Animator>().SetTrigger("start");
+			// A late answer finds the logo scene, and its animation, already gone.
+			if (animation_object != null)
+				animation_object.GetComponent<Animator>().SetTrigger("start");
 			UnityEngine.SocialPlatforms.GameCenter.GameCenterPlatform.ShowDefaultAchievementCompletionBanner(true);
 
 			Social.LoadAchievementDescriptions(achievements => {

@@ -15,11 +15,12 @@ public class Get_Gold_label : MonoBehaviour {
 	
 	void Update(){
 		
-		// Update starts a new coroutine every frame while a flag is set, so several fades stack
-		// and the alpha changes faster than duration alone gives.
+		// Each flag starts one fade and is cleared, so fades do not stack.
 		if (fade_in){
+			fade_in = false;
 			StartCoroutine (FadeIn (2f));
 		}else if(fade_out){
+			fade_out = false;
 			StartCoroutine (FadeOut (2f));
 		}
 	}

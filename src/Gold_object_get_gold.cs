@@ -272,8 +272,7 @@ public class Gold_object_get_gold : MonoBehaviour {
 						//시간 증가
 						TempstaticMemory.trial_time += time_control_method;
 						
-						// get_time_label is never assigned in Start, so this line needs it set
-						// elsewhere before a timer is tapped.
+						get_time_label = GameObject.Find("get_time_label").GetComponent<UILabel>();
 						get_time_label.text = "+ " + time_control_method.ToString ();
 						get_time_label.GetComponent<Animator>().SetTrigger("start");
 					}else{

@@ -8,11 +8,12 @@ public class Opercity_day : MonoBehaviour
 {
 	public GameObject addforce;
 	int time;
+	int last_time;
 
 	void Update(){
 
-		// Starts a new coroutine every frame, so many checks overlap and one trigger second can
-		// start several fades.
+		// Starts a new coroutine every frame, so many checks overlap; only the first to read a
+		// trigger second starts its fade.
 		StartCoroutine(FadeIn_and_Out(2f));
 
 	}
@@ -26,6 +27,10 @@ public class Opercity_day : MonoBehaviour
 		}else if (Application.loadedLevelName == "TimeTrial"){
 			time = short.Parse(addforce.GetComponent<AddForce>().sum_time.text);
 		}
+		if(time == last_time){
+			yield break;
+		}
+		last_time = time;
 
 		// E.g. 10, 30 and 50 fade out, and 20 and 40 fade in; 0 does neither.
 		if(time%20 == 10 && time != 0){

@@ -9,14 +9,15 @@ public class Opercity_night: MonoBehaviour
 {
 	public GameObject addforce;
 	int time;
+	int last_time;
 
 	void Start(){
 	}
 
 	void Update(){
 
-		// Starts a new coroutine every frame, so checks overlap and one trigger second can start
-		// several fades.
+		// Starts a new coroutine every frame, so checks overlap; only the first to read a trigger
+		// second starts its fade.
 		StartCoroutine(FadeIn_and_Out(2f));
 	}
 	public IEnumerator FadeIn_and_Out(float duration){
@@ -27,6 +28,10 @@ public class Opercity_night: MonoBehaviour
 		}else if (Application.loadedLevelName == "TimeTrial"){
 			time = short.Parse(addforce.GetComponent<AddForce>().sum_time.text);
 		}
+		if(time == last_time){
+			yield break;
+		}
+		last_time = time;
 
 		// E.g. at time 30 the night fades in while Opercity_day fades the day out.
 		if(time%20 == 10 && time != 0){

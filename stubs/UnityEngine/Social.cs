@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's Social API (UnityEngine.SocialPlatforms) with a local player, not
 // a sign-in service: Authenticate signs in and answers true, or, where the host has said sign-in is
-// refused, stays signed out and answers false; reported progress is kept, and progress and scores
+// refused, stays signed out and answers false; where the host has said it answers late, it answers
+// when the host calls AnswerSignIn; reported progress is kept, and progress and scores
 // answer true; LoadAchievements returns the reported ones (completed at 100 or more);
 // LoadAchievementDescriptions returns those the host registered (id, points), as the platform's
 // console would hold them; the leaderboard and achievement screens are recorded.
@@ -45,7 +46,11 @@ namespace UnityEngine
 		sealed class LocalUser : ILocalUser
 		{
 			public bool authenticated { get; set; }
-			public void Authenticate(Action<bool> callback) { authenticated = !signInRefused; callback?.Invoke(authenticated); }
+			public void Authenticate(Action<bool> callback)
+			{
+				if (signInLate) { lateAnswer = callback; return; }
+				authenticated = !signInRefused; callback?.Invoke(authenticated);
+			}
 		}
 
 		sealed class AchievementDescription : IAchievementDescription
@@ -66,6 +71,11 @@ namespace UnityEngine
 
 		/// <summary>Set by the host: the platform refuses sign-in.</summary>
 		public static bool signInRefused;
+
+		/// <summary>Set by the host: sign-in answers only when the host calls AnswerSignIn.</summary>
+		public static bool signInLate;
+		static Action<bool> lateAnswer;
+		public static void AnswerSignIn() { signInLate = false; user.Authenticate(lateAnswer); }
 
 		/// <summary>The host registers an achievement as the platform's console holds it.</summary>
 		public static void RegisterAchievement(string id, int points) { descriptions.Add(new AchievementDescription { id = id, points = points }); }
@@ -100,7 +110,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			user = new LocalUser();
-			progress.Clear(); descriptions.Clear(); signInRefused = false; leaderboardShown = achievementsShown = 0;
+			progress.Clear(); descriptions.Clear(); signInRefused = signInLate = false; lateAnswer = null; leaderboardShown = achievementsShown = 0;
 		}
 	}
 }

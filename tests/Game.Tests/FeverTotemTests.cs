@@ -74,6 +74,11 @@ public class FeverTotemTests : GameTest
 		Tap(balloon);
 		Assert.Equal(7, TempstaticMemory.gold);
 		Assert.Equal(30, PlayerPrefs.GetInt("balloon_count"));
+		GameObject next = (GameObject)Object.Instantiate(Resources.Load("Prefab/balloon"));
+		next.transform.parent = creator.transform;
+		Host.Frame();
+		Tap(next);
+		Assert.Equal(39, PlayerPrefs.GetInt("gold"));
 
 		Bellator_obejct_move special = Make<Bellator_obejct_move>("bellator");
 		Tap(special.gameObject);

@@ -63,6 +63,18 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void J01_a_sign_in_that_answers_after_the_game_loaded_still_unlocks()
+	{
+		Social.signInLate = true;
+		Social.ReportProgress("achv1", 100, null);
+		BuildBoot();
+		Host.Step(2.6f);
+		Assert.Equal("Game", Application.loadedLevelName);
+		Social.AnswerSignIn();
+		Assert.Equal(1, PlayerPrefs.GetInt("m_2"));
+	}
+
+	[Fact]
 	public void J01_game_manager_sets_ipad_frame_rate_and_prepares_ads()
 	{
 		SystemInfo.deviceModel = "iPad7,3";

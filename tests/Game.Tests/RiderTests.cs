@@ -96,6 +96,20 @@ public class RiderTests : GameTest
 	}
 
 	[Fact]
+	public void J19_a_timer_rider_adds_seconds_and_shows_them()
+	{
+		TempstaticMemory.stop = true;
+		RiderScene scene = new RiderScene();
+		UILabel shown = Make<UILabel>("get_time_label", scene.root);
+		shown.gameObject.AddComponent<Animator>();
+		GameObject timer = scene.Spawn("horse", Vector3.zero, true, "timer(Clone)");
+		Host.Frame();
+		Tap(timer);
+		Assert.Equal("+ " + TempstaticMemory.trial_time, shown.text);
+		Assert.Contains("start", shown.GetComponent<Animator>().triggers);
+	}
+
+	[Fact]
 	public void J19_on_hard_a_bomb_rider_explodes_angers_the_ride_and_counts()
 	{
 		TempstaticMemory.stop = true;

@@ -81,7 +81,9 @@ public class RoundDisplayTests : GameTest
 		Host.Step(1.5f);
 		Assert.True(change.day_back.activeSelf);
 		addForce.time.text = "10";
-		Host.Step(3.5f);
+		Host.Step(1f);
+		Assert.InRange(daySprite.alpha, 0.4f, 0.6f);
+		Host.Step(2.5f);
 		Assert.False(change.day_back.activeSelf);
 		Assert.True(change.night_back.activeSelf);
 		Assert.True(daySprite.alpha <= 0f);

@@ -117,6 +117,18 @@ public class RoundTests : GameTest
 	}
 
 	[Fact]
+	public void J12_a_strong_push_angers_the_ride_for_a_moment()
+	{
+		RoundScene scene = new RoundScene();
+		RunRound(scene, true, 3f);
+		scene.addForce.power_count = 100;
+		Host.Step(0.1f);
+		Assert.True(scene.addForce.buff_angry_image.activeSelf);
+		Host.Step(0.3f);
+		Assert.False(scene.addForce.buff_angry_image.activeSelf);
+	}
+
+	[Fact]
 	public void J12_with_no_steering_the_rider_falls_and_the_round_ends_once()
 	{
 		PlayerPrefs.SetInt("play_count", 2);
@@ -218,17 +230,19 @@ public class RoundTests : GameTest
 	public void J12_signed_in_gold_rewards_are_paid_once_when_a_round_starts()
 	{
 		Social.localUser.Authenticate(null);
-		PlayerPrefs.SetInt("gold", 60);
+		PlayerPrefs.SetInt("gold", 500);
 		RoundScene scene = new RoundScene();
 		Host.Frame();
-		Assert.Equal(150, PlayerPrefs.GetInt("gold"));
+		Assert.Equal(530, PlayerPrefs.GetInt("gold"));
+		Assert.Equal(100.0, Social.progress["achv9"]);
+		Assert.False(Social.progress.ContainsKey("achv10"));
 		Host.Reset("Game");
 		Social.localUser.Authenticate(null);
-		PlayerPrefs.SetInt("gold", 60);
+		PlayerPrefs.SetInt("gold", 1000);
 		PlayerPrefs.SetInt("gold_ac_500", 1);
 		PlayerPrefs.SetInt("gold_ac_1000", 1);
 		new RoundScene();
 		Host.Frame();
-		Assert.Equal(60, PlayerPrefs.GetInt("gold"));
+		Assert.Equal(1000, PlayerPrefs.GetInt("gold"));
 	}
 }

@@ -63,6 +63,7 @@ public static class SelectScene
 		Carrige_Setting setting = sprite.AddComponent<Carrige_Setting>();
 		Sprite("sub_sprite", sprite, true);
 		setting.mt = Sprite("mt", root);
+		Make("bubble", setting.mt, false);
 		setting.mt_night = Sprite("mt_night", root);
 		Make("bubble", setting.mt_night);
 		setting.sky = Sprite("sky", root);

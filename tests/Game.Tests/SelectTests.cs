@@ -180,8 +180,11 @@ public class SelectTests : GameTest
 		Tap(list.Find("Item 33").gameObject);
 		Assert.True(setting.star.activeSelf);
 		Assert.Equal(0.8f, setting.transform.localScale.x);
+		Tap(list.Find("Item 36").gameObject);
+		Assert.True(setting.mt.transform.Find("bubble").gameObject.activeSelf);
 		Tap(list.Find("Item 17").gameObject);
 		Assert.Equal(1f, setting.transform.localScale.x);
+		Assert.False(setting.mt.transform.Find("bubble").gameObject.activeSelf);
 	}
 
 	[Fact]
