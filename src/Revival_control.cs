@@ -17,11 +17,11 @@ public class Revival_control : MonoBehaviour
 	private void Start()
 	{
 		// Removing before adding keeps a single handler when Start runs again on a reused panel.
-		UIEventListener.Get(this.yes_button).onClick -= new UIEventListener.VoidDelegate(this.Button_on);
-		UIEventListener.Get(this.yes_button).onClick += new UIEventListener.VoidDelegate(this.Button_on);
-		UIEventListener.Get(this.no_button).onClick -= new UIEventListener.VoidDelegate(this.Button_on);
-		UIEventListener.Get(this.no_button).onClick += new UIEventListener.VoidDelegate(this.Button_on);
-		base.StartCoroutine("revival_panel");
+		UIEventListener.Get(yes_button).onClick -= Button_on;
+		UIEventListener.Get(yes_button).onClick += Button_on;
+		UIEventListener.Get(no_button).onClick -= Button_on;
+		UIEventListener.Get(no_button).onClick += Button_on;
+		StartCoroutine("revival_panel");
 	}
 
 	private void Update()
@@ -32,22 +32,22 @@ public class Revival_control : MonoBehaviour
 	{
 		if (go.name == "yes")
 		{
-			AdvertiseManager.getInstance.realAction -= new AdvertiseManager.Actiont(this.RevivalAction);
-			AdvertiseManager.getInstance.realAction += new AdvertiseManager.Actiont(this.RevivalAction);
+			AdvertiseManager.getInstance.realAction -= RevivalAction;
+			AdvertiseManager.getInstance.realAction += RevivalAction;
 			AdvertiseManager.getInstance.ShowRewardAdvertise();
 		}
 		else if (go.name == "no")
 		{
-			base.gameObject.SetActive(false);
-			int @int = PlayerPrefs.GetInt("play_count", 0);
-			bool flag = PlayerPrefs.GetInt("removeAD", 0) != 0;
-			if (@int != 0)
+			gameObject.SetActive(false);
+			int play_count = PlayerPrefs.GetInt("play_count", 0);
+			bool isbuyRemove = PlayerPrefs.GetInt("removeAD", 0) != 0;
+			if (play_count != 0)
 			{
 				// On decline, an interstitial plays on the 5th play and then every odd play count
 				// above 5, unless ads were removed.
-				if (@int == 5 || (@int > 5 && @int % 2 == 1))
+				if (play_count == 5 || (play_count > 5 && play_count % 2 == 1))
 				{
-					if (!flag)
+					if (!isbuyRemove)
 					{
 						AdvertiseManager.getInstance.ShowInterstitialAdvertise();
 					}
@@ -59,20 +59,19 @@ public class Revival_control : MonoBehaviour
 	private IEnumerator revival_panel()
 	{
 		yield return new WaitForSeconds(4.9f);
-		this.gameObject.SetActive(false);
-		yield break;
+		gameObject.SetActive(false);
 	}
 
 	private void RevivalAction()
 	{
 		// Unsubscribes first so a later ad completion does not revive again.
-		AdvertiseManager.getInstance.realAction -= new AdvertiseManager.Actiont(this.RevivalAction);
+		AdvertiseManager.getInstance.realAction -= RevivalAction;
 		Debug.Log("Result Test");
 		TempstaticMemory.first_on = true;
-		Debug.Log("Revival time : " + this.now_time_label.text);
+		Debug.Log("Revival time : " + now_time_label.text);
 		// The revive resumes from the shown time; the label must parse as a short or this throws
 		// before the scene loads.
-		TempstaticMemory.revival_time = short.Parse(this.now_time_label.text);
+		TempstaticMemory.revival_time = short.Parse(now_time_label.text);
 		SceneManager.LoadScene("Game");
 	}
 }

@@ -36,13 +36,13 @@ public class Score_panel : MonoBehaviour
 
 	private void OnEnable()
 	{
-		DateTime d = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+		DateTime dt1970 = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 		// Seconds since the Unix epoch as int, compared with the stored "second" value to allow
 		// sharing once an hour.
-		int num = (int)(DateTime.UtcNow - d).TotalSeconds;
+		int second = (int)(DateTime.UtcNow - dt1970).TotalSeconds;
 		if (!TempstaticMemory.isShareOn)
 		{
-			if ((num - PlayerPrefs.GetInt("second") > 3600 || PlayerPrefs.GetInt("second") == 0))
+			if ((second - PlayerPrefs.GetInt("second") > 3600 || PlayerPrefs.GetInt("second") == 0))
 			{
 				TempstaticMemory.isShareOn = true;
 			}
@@ -55,48 +55,48 @@ public class Score_panel : MonoBehaviour
 
 	private void Start()
 	{
-		this.game_score.text = this.addforce.GetComponent<AddForce>().time.text;
-		// The int overload of Random.Range excludes the upper bound, so num is 1 to 99.
-		int num = UnityEngine.Random.Range(1, 100);
-		if (num >= 1 && num <= 35)
+		game_score.text = addforce.GetComponent<AddForce>().time.text;
+		// The int overload of Random.Range excludes the upper bound, so roll is 1 to 99.
+		int roll = UnityEngine.Random.Range(1, 100);
+		if (roll >= 1 && roll <= 35)
 		{
 			if (AdvertiseManager.getInstance.isRewardLoad)
 			{
-				this.ads_board.SetActive(true);
-				UIEventListener.Get(this.ads_button).onClick += new UIEventListener.VoidDelegate(this.AdsButtonOn);
+				ads_board.SetActive(true);
+				UIEventListener.Get(ads_button).onClick += AdsButtonOn;
 			}
 			return;
 		}
 		// 50 is caught here only when gold is short, since 36 to 50 wins first; 54 to 60 falls
 		// through to the present checks.
-		if (num >= 36 && num <= 50 && TempstaticMemory.gold >= 100)
+		if (roll >= 36 && roll <= 50 && TempstaticMemory.gold >= 100)
 		{
-			this.drawing_board.SetActive(true);
-			UIEventListener.Get(this.drawing_button).onClick += new UIEventListener.VoidDelegate(this.AdsButtonOn);
+			drawing_board.SetActive(true);
+			UIEventListener.Get(drawing_button).onClick += AdsButtonOn;
 			return;
 		}
-		if (num >= 50 && num <= 53)
-		{
-			return;
-		}
-		if (num >= 61 && num <= 80 && PlayerPrefs.GetInt("vote", 0) == 0)
-		{
-			this.evaluate_board.SetActive(true);
-			return;
-		}
-		if (num >= 81 && num <= 90 && TempstaticMemory.isShareOn)
+		if (roll >= 50 && roll <= 53)
 		{
 			return;
 		}
-		// Since num never reaches 100, this covers 90 to 99; present_button_15 appears only for 44
+		if (roll >= 61 && roll <= 80 && PlayerPrefs.GetInt("vote", 0) == 0)
+		{
+			evaluate_board.SetActive(true);
+			return;
+		}
+		if (roll >= 81 && roll <= 90 && TempstaticMemory.isShareOn)
+		{
+			return;
+		}
+		// Since roll never reaches 100, this covers 90 to 99; present_button_15 appears only for 44
 		// when the draw board was skipped.
-		if (num >= 90 && PlayerPrefs.GetInt("present", 0) <= 2)
+		if (roll >= 90 && PlayerPrefs.GetInt("present", 0) <= 2)
 		{
-			this.present_button.SetActive(true);
+			present_button.SetActive(true);
 		}
-		else if (num == 44)
+		else if (roll == 44)
 		{
-			this.present_button_15.SetActive(true);
+			present_button_15.SetActive(true);
 		}
 	}
 
@@ -104,22 +104,22 @@ public class Score_panel : MonoBehaviour
 	{
 		// Removing handlers that were never added is harmless, so all three are cleared regardless
 		// of which board showed.
-		UIEventListener.Get(this.ads_button).onClick -= new UIEventListener.VoidDelegate(this.AdsButtonOn);
-		UIEventListener.Get(this.characterAds_button).onClick -= new UIEventListener.VoidDelegate(this.AdsButtonOn);
-		UIEventListener.Get(this.drawing_button).onClick -= new UIEventListener.VoidDelegate(this.AdsButtonOn);
+		UIEventListener.Get(ads_button).onClick -= AdsButtonOn;
+		UIEventListener.Get(characterAds_button).onClick -= AdsButtonOn;
+		UIEventListener.Get(drawing_button).onClick -= AdsButtonOn;
 	}
 
 	private void AdsButtonOn(GameObject go)
 	{
-		if (go.Equals(this.ads_button))
+		if (go.Equals(ads_button))
 		{
-			this.ads_board.SetActive(false);
+			ads_board.SetActive(false);
 			AdvertiseManager.getInstance.ShowRewardAdvertise();
 			Screen.orientation = ScreenOrientation.Portrait;
-			AdvertiseManager.getInstance.realAction -= new AdvertiseManager.Actiont(this.ShowEndAction);
-			AdvertiseManager.getInstance.realAction += new AdvertiseManager.Actiont(this.ShowEndAction);
+			AdvertiseManager.getInstance.realAction -= ShowEndAction;
+			AdvertiseManager.getInstance.realAction += ShowEndAction;
 		}
-		if (go.Equals(this.drawing_button) && PlayerPrefs.GetInt("gold", 0) >= 100)
+		if (go.Equals(drawing_button) && PlayerPrefs.GetInt("gold", 0) >= 100)
 		{
 			Application.LoadLevel("Gacha");
 		}
@@ -127,12 +127,12 @@ public class Score_panel : MonoBehaviour
 
 	private void ShowEndAction()
 	{
-		this.get_gold_label = GameObject.Find("get_money_label").GetComponent<UILabel>();
+		get_gold_label = GameObject.Find("get_money_label").GetComponent<UILabel>();
 		GameObject.Find("money_label").GetComponent<UILabel>().text = (PlayerPrefs.GetInt("gold") + 150).ToString();
 		PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + 150);
-		this.get_gold_label.text = "+150";
-		this.get_gold_label.gameObject.GetComponent<Animator>().SetTrigger("start");
+		get_gold_label.text = "+150";
+		get_gold_label.gameObject.GetComponent<Animator>().SetTrigger("start");
 		GameObject.Find("Menu_board4").GetComponent<Record_Menu_Buttons>().SendMessage("CheckGachaOn", SendMessageOptions.DontRequireReceiver);
-		AdvertiseManager.getInstance.realAction -= new AdvertiseManager.Actiont(this.ShowEndAction);
+		AdvertiseManager.getInstance.realAction -= ShowEndAction;
 	}
 }

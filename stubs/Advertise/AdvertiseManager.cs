@@ -7,15 +7,13 @@ namespace Advertise
 {
 	public class AdvertiseManager
 	{
-		public delegate void Actiont();
-
 		static AdvertiseManager instance;
 		public static AdvertiseManager getInstance { get { return instance ?? (instance = new AdvertiseManager()); } }
 
 		/// <summary>What the game asked of the ad service, by method name, in order.</summary>
 		public readonly List<string> calls = new List<string>();
 		public bool isRewardLoad;
-		public event Actiont realAction;
+		public event System.Action realAction;
 
 		public void Initialize_interstitial_Ad() { calls.Add("Initialize_interstitial_Ad"); }
 		public void Initialize_Reward_AD() { calls.Add("Initialize_Reward_AD"); isRewardLoad = true; }
