@@ -47,8 +47,8 @@ public class Character_buy : MonoBehaviour {
 			
 			// Removing before adding leaves exactly one Button_on handler, even if the clone's
 			// listener already held one.
-			UIEventListener.Get(go).onClick -= this.Button_on;
-			UIEventListener.Get(go).onClick += this.Button_on;
+			UIEventListener.Get(go).onClick -= Button_on;
+			UIEventListener.Get(go).onClick += Button_on;
 			
 			x_position +=150;
 		}

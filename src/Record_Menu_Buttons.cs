@@ -33,20 +33,20 @@ public class Record_Menu_Buttons : MonoBehaviour {
 	void Start () {
 		// Removing before adding keeps a second Start, or a handler added in the editor, from
 		// registering Button_on twice.
-		UIEventListener.Get(riding_button).onClick -= new UIEventListener.VoidDelegate(Button_on);
-		UIEventListener.Get(riding_button).onClick += new UIEventListener.VoidDelegate(Button_on);
+		UIEventListener.Get(riding_button).onClick -= Button_on;
+		UIEventListener.Get(riding_button).onClick += Button_on;
 
-		UIEventListener.Get(character_button).onClick -= new UIEventListener.VoidDelegate(Button_on);
-		UIEventListener.Get(character_button).onClick += new UIEventListener.VoidDelegate(Button_on);
+		UIEventListener.Get(character_button).onClick -= Button_on;
+		UIEventListener.Get(character_button).onClick += Button_on;
 
-		UIEventListener.Get(gacha_button).onClick -= new UIEventListener.VoidDelegate(Button_on);
-		UIEventListener.Get(gacha_button).onClick += new UIEventListener.VoidDelegate(Button_on);
+		UIEventListener.Get(gacha_button).onClick -= Button_on;
+		UIEventListener.Get(gacha_button).onClick += Button_on;
 
-		UIEventListener.Get(share_button).onClick -= new UIEventListener.VoidDelegate(Button_on);
-		UIEventListener.Get(share_button).onClick += new UIEventListener.VoidDelegate(Button_on);
+		UIEventListener.Get(share_button).onClick -= Button_on;
+		UIEventListener.Get(share_button).onClick += Button_on;
 
-        UIEventListener.Get(ranking_button).onClick -= new UIEventListener.VoidDelegate(Button_on);
-        UIEventListener.Get(ranking_button).onClick += new UIEventListener.VoidDelegate(Button_on);
+        UIEventListener.Get(ranking_button).onClick -= Button_on;
+        UIEventListener.Get(ranking_button).onClick += Button_on;
        
     }
 	/// <summary>

@@ -40,19 +40,19 @@ public class Start_Menu_Buttons : MonoBehaviour {
 		}
 
 		// Each remove-then-add pair keeps exactly one Button_on per button across repeated Starts.
-		UIEventListener.Get(riding_button).onClick -= new UIEventListener.VoidDelegate(Button_on);
-		UIEventListener.Get(riding_button).onClick += new UIEventListener.VoidDelegate(Button_on);
+		UIEventListener.Get(riding_button).onClick -= Button_on;
+		UIEventListener.Get(riding_button).onClick += Button_on;
 
-		UIEventListener.Get(character_button).onClick -= new UIEventListener.VoidDelegate(Button_on);
-		UIEventListener.Get(character_button).onClick += new UIEventListener.VoidDelegate(Button_on);
+		UIEventListener.Get(character_button).onClick -= Button_on;
+		UIEventListener.Get(character_button).onClick += Button_on;
 
-		UIEventListener.Get(gacha_button).onClick -= new UIEventListener.VoidDelegate(Button_on);
-		UIEventListener.Get(gacha_button).onClick += new UIEventListener.VoidDelegate(Button_on);
+		UIEventListener.Get(gacha_button).onClick -= Button_on;
+		UIEventListener.Get(gacha_button).onClick += Button_on;
 
         // The achievement button is not registered here; its branch in Button_on runs only if it
         // is wired elsewhere.
-        UIEventListener.Get(ranking_button).onClick -= new UIEventListener.VoidDelegate(Button_on);
-        UIEventListener.Get(ranking_button).onClick += new UIEventListener.VoidDelegate(Button_on);
+        UIEventListener.Get(ranking_button).onClick -= Button_on;
+        UIEventListener.Get(ranking_button).onClick += Button_on;
     }
 	
 	// Update is called once per frame

@@ -20,8 +20,8 @@ public class TempPlay_Button : MonoBehaviour {
 
 		maxCount = TempstaticMemory.MaxItemCount;
         
-		UIEventListener.Get(test_play_button).onClick -= new UIEventListener.VoidDelegate(Test_Play);
-		UIEventListener.Get(test_play_button).onClick += new UIEventListener.VoidDelegate(Test_Play);
+		UIEventListener.Get(test_play_button).onClick -= Test_Play;
+		UIEventListener.Get(test_play_button).onClick += Test_Play;
 		UISprite example = gameObject.transform.FindChild ("example").GetComponent<UISprite>();
 		// With every candidate owned in both sets there is no outfit to try.
 		if (System.Array.TrueForAll(temp_random_number, t => PlayerPrefs.GetInt("m_"+t) == 1 && PlayerPrefs.GetInt("c_"+t) == 1)) {
