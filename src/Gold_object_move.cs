@@ -1,7 +1,5 @@
 using System;
-using Advertise;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Moves a spawned obstacle sideways each frame at a speed picked in Start from its GameObject name
@@ -30,235 +28,231 @@ public class Gold_object_move : MonoBehaviour
 
 	private void Start()
 	{
-		string name = base.gameObject.name;
-		this.item_panel = GameObject.Find("Item_panel");
-		this.addforce = GameObject.Find("carrige_object(add force)");
+		item_panel = GameObject.Find("Item_panel");
+		addforce = GameObject.Find("carrige_object(add force)");
 		// The run timer label doubles as the difficulty clock; short.Parse throws if the label is
 		// empty or not a number, and values above 32767 overflow.
-		int num = (int)short.Parse(this.addforce.GetComponent<AddForce>().time.text);
+		int time = short.Parse(addforce.GetComponent<AddForce>().time.text);
 		// Three bands: under 30, 30 to 49, and 50 or more; later bands widen the random speed
 		// range so obstacles can move faster.
-		if (num < 30)
+		if (time < 30)
 		{
-			string text = name;
-			if (text != null)
+			if (name != null)
 			{
-				if (text == "horse(Clone)")
+				if (name == "horse(Clone)")
 				{
 					// Random.Range with min greater than max still returns a value between the
 					// two, so these give negative steps between -0.002 and -0.008.
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
+					minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
 					return;
 				}
-				if (text == "macha(Clone)_Reverse")
+				if (name == "macha(Clone)_Reverse")
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
+					minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
 					// isIndian marks objects whose disable may apply IndianEffect; the char
 					// selects the effect ('r', 'b', 'g', 'z') passed to the totem.
-					this.isIndian = true;
-					this.IndianEffect = 'r';
+					isIndian = true;
+					IndianEffect = 'r';
 					return;
 				}
-				if (text == "macha(Clone)_Blind")
+				if (name == "macha(Clone)_Blind")
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
-					this.isIndian = true;
-					this.IndianEffect = 'b';
+					minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
+					isIndian = true;
+					IndianEffect = 'b';
 					return;
 				}
-				if (text == "train(Clone)")
+				if (name == "train(Clone)")
 				{
 					// Trains keep a fixed speed in every band, unlike the random ranges of the
 					// others.
-					this.minimum = -0.02f;
-					this.maximum = -0.04f;
+					minimum = -0.02f;
+					maximum = -0.04f;
 					return;
 				}
 				// Contains rather than equality, so any name holding "miner" matches, including
 				// the numbered names that OnDisable splits on '_'.
 				if (name.Contains("miner"))
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
+					minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
 					// Shrinks miners to 90%; Vector2 drops z, so localScale.z becomes 0 here.
-					base.gameObject.transform.localScale = new Vector2(base.gameObject.transform.localScale.x * 0.9f, base.gameObject.transform.localScale.y * 0.9f);
-					this.isMiner = true;
+					gameObject.transform.localScale = new Vector2(gameObject.transform.localScale.x * 0.9f, gameObject.transform.localScale.y * 0.9f);
+					isMiner = true;
 					return;
 				}
 				if (name.Contains("rabbit"))
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
+					minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
 					return;
 				}
-				if (text == "macha_Gold")
+				if (name == "macha_Gold")
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
-					this.isIndian = true;
-					this.IndianEffect = 'g';
+					minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
+					isIndian = true;
+					IndianEffect = 'g';
 					return;
 				}
-				if (text == "macha_zzz")
+				if (name == "macha_zzz")
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
-					this.isIndian = true;
-					this.IndianEffect = 'z';
+					minimum = UnityEngine.Random.Range(-0.002f, -0.008f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.012f);
+					isIndian = true;
+					IndianEffect = 'z';
 					return;
 				}
 				// A name matching none of these branches keeps the Inspector values of minimum and
 				// maximum.
-				if (text == "macha")
+				if (name == "macha")
 				{
-					this.minimum = UnityEngine.Random.Range(-0.008f, -0.02f);
-					this.maximum = UnityEngine.Random.Range(-0.012f, -0.02f);
-					this.isIndian = true;
+					minimum = UnityEngine.Random.Range(-0.008f, -0.02f);
+					maximum = UnityEngine.Random.Range(-0.012f, -0.02f);
+					isIndian = true;
 					return;
 				}
 			}
 		}
-		else if (num < 50)
+		else if (time < 50)
 		{
-			string text = name;
-			if (text != null)
+			if (name != null)
 			{
-				if (text == "horse(Clone)")
+				if (name == "horse(Clone)")
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.012f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
+					minimum = UnityEngine.Random.Range(-0.002f, -0.012f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
 					return;
 				}
-				if (text == "macha(Clone)_Reverse")
+				if (name == "macha(Clone)_Reverse")
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.01f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
-					this.isIndian = true;
-					this.IndianEffect = 'r';
+					minimum = UnityEngine.Random.Range(-0.002f, -0.01f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
+					isIndian = true;
+					IndianEffect = 'r';
 					return;
 				}
-				if (text == "macha(Clone)_Blind")
+				if (name == "macha(Clone)_Blind")
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.01f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
-					this.isIndian = true;
-					this.IndianEffect = 'b';
+					minimum = UnityEngine.Random.Range(-0.002f, -0.01f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
+					isIndian = true;
+					IndianEffect = 'b';
 					return;
 				}
-				if (text == "train(Clone)")
+				if (name == "train(Clone)")
 				{
-					this.minimum = -0.02f;
-					this.maximum = -0.04f;
+					minimum = -0.02f;
+					maximum = -0.04f;
 					return;
 				}
 				if (name.Contains("miner"))
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.012f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
-					base.gameObject.transform.localScale = new Vector2(base.gameObject.transform.localScale.x * 0.9f, base.gameObject.transform.localScale.y * 0.9f);
-					this.isMiner = true;
+					minimum = UnityEngine.Random.Range(-0.002f, -0.012f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
+					gameObject.transform.localScale = new Vector2(gameObject.transform.localScale.x * 0.9f, gameObject.transform.localScale.y * 0.9f);
+					isMiner = true;
 					return;
 				}
 				if (name.Contains("rabbit"))
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.012f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
+					minimum = UnityEngine.Random.Range(-0.002f, -0.012f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
 					return;
 				}
-				if (text == "macha_Gold")
+				if (name == "macha_Gold")
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.012f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
-					this.isIndian = true;
-					this.IndianEffect = 'g';
+					minimum = UnityEngine.Random.Range(-0.002f, -0.012f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
+					isIndian = true;
+					IndianEffect = 'g';
 					return;
 				}
-				if (text == "macha_zzz")
+				if (name == "macha_zzz")
 				{
-					this.minimum = UnityEngine.Random.Range(-0.002f, -0.012f);
-					this.maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
-					this.isIndian = true;
-					this.IndianEffect = 'z';
+					minimum = UnityEngine.Random.Range(-0.002f, -0.012f);
+					maximum = UnityEngine.Random.Range(-0.004f, -0.016f);
+					isIndian = true;
+					IndianEffect = 'z';
 					return;
 				}
-				if (text == "macha")
+				if (name == "macha")
 				{
-					this.minimum = UnityEngine.Random.Range(-0.008f, -0.02f);
-					this.maximum = UnityEngine.Random.Range(-0.012f, -0.02f);
-					this.isIndian = true;
+					minimum = UnityEngine.Random.Range(-0.008f, -0.02f);
+					maximum = UnityEngine.Random.Range(-0.012f, -0.02f);
+					isIndian = true;
 					return;
 				}
 			}
 		}
 		else
 		{
-			string text = name;
-			if (text == "horse(Clone)")
+			if (name == "horse(Clone)")
 			{
-				this.minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
-				this.maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
+				minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
+				maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
 				return;
 			}
-			if (text == "macha(Clone)_Reverse")
+			if (name == "macha(Clone)_Reverse")
 			{
-				this.minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
-				this.maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
-				this.isIndian = true;
-				this.IndianEffect = 'r';
+				minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
+				maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
+				isIndian = true;
+				IndianEffect = 'r';
 				return;
 			}
-			if (text == "macha(Clone)_Blind")
+			if (name == "macha(Clone)_Blind")
 			{
-				this.minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
-				this.maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
-				this.isIndian = true;
-				this.IndianEffect = 'b';
+				minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
+				maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
+				isIndian = true;
+				IndianEffect = 'b';
 				return;
 			}
-			if (text == "train(Clone)")
+			if (name == "train(Clone)")
 			{
-				this.minimum = -0.02f;
-				this.maximum = -0.04f;
+				minimum = -0.02f;
+				maximum = -0.04f;
 				return;
 			}
 			if (name.Contains("miner"))
 			{
-				this.minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
-				this.maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
-				base.gameObject.transform.localScale = new Vector2(base.gameObject.transform.localScale.x * 0.9f, base.gameObject.transform.localScale.y * 0.9f);
-				this.isMiner = true;
+				minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
+				maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
+				gameObject.transform.localScale = new Vector2(gameObject.transform.localScale.x * 0.9f, gameObject.transform.localScale.y * 0.9f);
+				isMiner = true;
 				return;
 			}
 			if (name.Contains("rabbit"))
 			{
-				this.minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
-				this.maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
+				minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
+				maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
 				return;
 			}
-			if (text == "macha_Gold")
+			if (name == "macha_Gold")
 			{
-				this.minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
-				this.maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
-				this.isIndian = true;
-				this.IndianEffect = 'g';
+				minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
+				maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
+				isIndian = true;
+				IndianEffect = 'g';
 				return;
 			}
-			if (text == "macha_zzz")
+			if (name == "macha_zzz")
 			{
-				this.minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
-				this.maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
-				this.isIndian = true;
-				this.IndianEffect = 'z';
+				minimum = UnityEngine.Random.Range(-0.002f, -0.016f);
+				maximum = UnityEngine.Random.Range(-0.004f, -0.024f);
+				isIndian = true;
+				IndianEffect = 'z';
 				return;
 			}
-			if (text == "macha")
+			if (name == "macha")
 			{
-				this.minimum = UnityEngine.Random.Range(-0.008f, -0.016f);
-				this.maximum = UnityEngine.Random.Range(-0.012f, -0.024f);
-				this.isIndian = true;
+				minimum = UnityEngine.Random.Range(-0.008f, -0.016f);
+				maximum = UnityEngine.Random.Range(-0.012f, -0.024f);
+				isIndian = true;
 				return;
 			}
 		}
@@ -270,7 +264,7 @@ public class Gold_object_move : MonoBehaviour
 	/// </summary>
 	public void IndianTouch()
 	{
-		this.indianTouch = false;
+		indianTouch = false;
 	}
 
 	private void OnDisable()
@@ -279,38 +273,35 @@ public class Gold_object_move : MonoBehaviour
 		// trigger no game effects.
 		if (TempstaticMemory.real_start)
 		{
-			if (this.isMiner)
+			if (isMiner)
 			{
 				// Miner names must hold an integer after the first '_', e.g. "miner_3" sends 3; a
 				// name without one throws here.
-				int num = Convert.ToInt32(base.gameObject.name.Split(new char[]
-				{
-					'_'
-				})[1]);
-				ObjectBridge.getInstance("miner").sendGoldObj(num);
+				int lane = Convert.ToInt32(gameObject.name.Split('_')[1]);
+				ObjectBridge.getInstance("miner").sendGoldObj(lane);
 			}
-			else if (this.isIndian)
+			else if (isIndian)
 			{
 				// The plain "macha" always sends effect 's' with false whether touched or not.
-				if (base.gameObject.name.Equals("macha"))
+				if (gameObject.name.Equals("macha"))
 				{
 					ObjectBridge.getInstance("indian").IndianEffect('s', false);
 				}
-				else if (!this.indianTouch)
+				else if (!indianTouch)
 				{
 					// The gold effect 'g' always spawns a totem; other effects spawn one only when
 					// no debuff guard is left.
-					if (PlayerPrefs.GetInt("dbuff_gd_count", 0) == 0 || this.IndianEffect == 'g')
+					if (PlayerPrefs.GetInt("dbuff_gd_count", 0) == 0 || IndianEffect == 'g')
 					{
-						GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Prefab/Totem")) as GameObject;
-						gameObject.transform.parent = base.transform.parent.FindChild("Totem_Object");
-						if (this.right)
+						GameObject totem = Instantiate(Resources.Load("Prefab/Totem")) as GameObject;
+						totem.transform.parent = transform.parent.FindChild("Totem_Object");
+						if (right)
 						{
-							gameObject.GetComponent<TotemControl>().SetTotem(this.IndianEffect, 'r');
+							totem.GetComponent<TotemControl>().SetTotem(IndianEffect, 'r');
 						}
 						else
 						{
-							gameObject.GetComponent<TotemControl>().SetTotem(this.IndianEffect, 'l');
+							totem.GetComponent<TotemControl>().SetTotem(IndianEffect, 'l');
 						}
 					}
 					else if (PlayerPrefs.GetInt("dbuff_gd_count", 0) != 0)
@@ -318,70 +309,68 @@ public class Gold_object_move : MonoBehaviour
 						// Spends one debuff guard instead of the effect and refreshes the counter
 						// labels; for 'g' and 'z' nothing else is shown.
 						PlayerPrefs.SetInt("dbuff_gd_count", PlayerPrefs.GetInt("dbuff_gd_count", 0) - 1);
-						this.item_panel.GetComponent<Item_Manager>().Setting_Item_Count_in_game();
-						if (this.IndianEffect == 'r')
+						item_panel.GetComponent<Item_Manager>().Setting_Item_Count_in_game();
+						if (IndianEffect == 'r')
 						{
-							GameObject gameObject2 = GameObject.Find("Buff_Effect_panel");
-							gameObject2.transform.FindChild("reverse_shield").gameObject.SetActive(true);
+							GameObject.Find("Buff_Effect_panel").transform.FindChild("reverse_shield").gameObject.SetActive(true);
 						}
-						else if (this.IndianEffect == 'b')
+						else if (IndianEffect == 'b')
 						{
-							GameObject gameObject3 = GameObject.Find("Buff_Effect_panel");
-							gameObject3.transform.FindChild("blind_shield").gameObject.SetActive(true);
+							GameObject.Find("Buff_Effect_panel").transform.FindChild("blind_shield").gameObject.SetActive(true);
 						}
 					}
 				}
 			}
 		}
 		// The object is destroyed on every disable, so being deactivated off-screen ends its life.
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 
 	private void Update()
 	{
 		if (TempstaticMemory.stop)
 		{
-			if (this.right)
+			if (right)
 			{
 				// Time.time is far above 1 after the first second, and Lerp clamps t, so the step
 				// is effectively always maximum per frame, with no deltaTime scaling.
-				base.gameObject.transform.position += new Vector3(Mathf.Lerp(this.minimum, this.maximum, Time.time), 0f, 0f);
+				gameObject.transform.position += new Vector3(Mathf.Lerp(minimum, maximum, Time.time), 0f, 0f);
 			}
 			else
 			{
-				base.gameObject.transform.position -= new Vector3(Mathf.Lerp(this.minimum, this.maximum, Time.time), 0f, 0f);
+				gameObject.transform.position -= new Vector3(Mathf.Lerp(minimum, maximum, Time.time), 0f, 0f);
 			}
 		}
-		if (this.isMiner)
+		if (isMiner)
 		{
-			float x = base.transform.localPosition.x;
-			if (this.right)
+			float x = transform.localPosition.x;
+			if (right)
 			{
 				// Objects moving right step by a negative amount, so they travel left and are
 				// removed past -370; the others leave past 360.
 				if (x < -370f)
 				{
-					base.gameObject.SetActive(false);
+					gameObject.SetActive(false);
 				}
 			}
 			else if (x > 360f)
 			{
-				base.gameObject.SetActive(false);
+				gameObject.SetActive(false);
 			}
 		}
-		else if (this.isIndian)
+		else if (isIndian)
 		{
-			float x = base.transform.localPosition.x;
-			if (this.right)
+			float x = transform.localPosition.x;
+			if (right)
 			{
 				if (x < -370f)
 				{
-					base.gameObject.SetActive(false);
+					gameObject.SetActive(false);
 				}
 			}
 			else if (x > 360f)
 			{
-				base.gameObject.SetActive(false);
+				gameObject.SetActive(false);
 			}
 		}
 	}
