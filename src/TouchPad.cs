@@ -14,26 +14,26 @@ public class TouchPad : MonoBehaviour
 
 	private void Start()
 	{
-		TouchPad.touched = true;
+		touched = true;
 	}
 
 	public void reverseInput(bool check)
 	{
 		// Flips the steering direction on each call; check is ignored, so calls must come in pairs
 		// to restore normal steering.
-		this.moveAngle *= -1f;
+		moveAngle *= -1f;
 	}
 
 	public void blindEffect(bool check)
 	{
-		GameObject gameObject = base.transform.parent.FindChild("BlindEffect").FindChild("fireblind").gameObject;
+		GameObject fireblind = transform.parent.FindChild("BlindEffect").FindChild("fireblind").gameObject;
 		if (check)
 		{
-			gameObject.SetActive(true);
+			fireblind.SetActive(true);
 		}
 		else
 		{
-			gameObject.SetActive(false);
+			fireblind.SetActive(false);
 		}
 	}
 
@@ -42,32 +42,29 @@ public class TouchPad : MonoBehaviour
 		// Keyboard steering runs even while stopped or before the run starts.
 		if (Input.GetKey(KeyCode.A))
 		{
-			this.player.transform.Rotate(new Vector3(0f, 0f, this.moveAngle));
+			player.transform.Rotate(new Vector3(0f, 0f, moveAngle));
 		}
 		else if (Input.GetKey(KeyCode.D))
 		{
-			this.player.transform.Rotate(new Vector3(0f, 0f, -1f * this.moveAngle));
+			player.transform.Rotate(new Vector3(0f, 0f, -1f * moveAngle));
 		}
 		if (PlayerPrefs.GetString("control_type", "touch") == "touch")
 		{
-			int touchCount = Input.touchCount;
-			if (touchCount == 0)
+			if (Input.touchCount == 0)
 			{
 				return;
 			}
 			// Only a single touch steers; a touch exactly at the screen centre does nothing.
-			if (Input.touchCount == 1 && TouchPad.touched && TempstaticMemory.stop && TempstaticMemory.real_start)
+			if (Input.touchCount == 1 && touched && TempstaticMemory.stop && TempstaticMemory.real_start)
 			{
-				Touch touch = Input.GetTouch(0);
-				Vector2 vector = touch.position;
-				vector = Camera.main.ScreenToViewportPoint(vector);
-				if ((double)vector.x > 0.5)
+				Vector2 viewport_point = Camera.main.ScreenToViewportPoint(Input.GetTouch(0).position);
+				if (viewport_point.x > 0.5f)
 				{
-					this.player.transform.Rotate(new Vector3(0f, 0f, -1f * this.moveAngle));
+					player.transform.Rotate(new Vector3(0f, 0f, -1f * moveAngle));
 				}
-				else if ((double)vector.x < 0.5)
+				else if (viewport_point.x < 0.5f)
 				{
-					this.player.transform.Rotate(new Vector3(0f, 0f, this.moveAngle));
+					player.transform.Rotate(new Vector3(0f, 0f, moveAngle));
 				}
 			}
 		}
@@ -80,11 +77,11 @@ public class TouchPad : MonoBehaviour
 			// Tilts within plus or minus 0.3 g form a dead zone with no rotation.
 			if (Input.acceleration.x < -0.3f)
 			{
-				this.player.transform.Rotate(new Vector3(0f, 0f, this.moveAngle));
+				player.transform.Rotate(new Vector3(0f, 0f, moveAngle));
 			}
 			else if (Input.acceleration.x > 0.3f)
 			{
-				this.player.transform.Rotate(new Vector3(0f, 0f, -1f * this.moveAngle));
+				player.transform.Rotate(new Vector3(0f, 0f, -1f * moveAngle));
 			}
 		}
 	}
