@@ -18,7 +18,7 @@ public class Item_Manager : MonoBehaviour
 
 	private void Start()
 	{
-		this.Setting_Item_Count_in_game();
+		Setting_Item_Count_in_game();
 	}
 
 	/// <summary>
@@ -26,9 +26,9 @@ public class Item_Manager : MonoBehaviour
 	/// </summary>
 	public void Setting_Item_Count_in_game()
 	{
-		this.boom_gd_count = PlayerPrefs.GetInt("boom_gd_count", 0);
-		this.dbuff_gd_count = PlayerPrefs.GetInt("dbuff_gd_count", 0);
-		this.boom_gd_count_label.text = this.boom_gd_count.ToString();
-		this.dbuff_gd_count_label.text = this.dbuff_gd_count.ToString();
+		boom_gd_count = PlayerPrefs.GetInt("boom_gd_count", 0);
+		dbuff_gd_count = PlayerPrefs.GetInt("dbuff_gd_count", 0);
+		boom_gd_count_label.text = boom_gd_count.ToString();
+		dbuff_gd_count_label.text = dbuff_gd_count.ToString();
 	}
 }

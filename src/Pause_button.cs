@@ -25,28 +25,28 @@ public class Pause_button : MonoBehaviour
 	{
 		if (TempstaticMemory.pause)
 		{
-			if (this.onetime)
+			if (onetime)
 			{
 				// onetime is cleared inside three(), so the countdown starts only once per pause
 				// even though Update runs every frame.
-				base.StartCoroutine("three");
+				StartCoroutine("three");
 			}
 		}
 	}
 
 	private void OnClick()
 	{
-		this.press_pause();
+		press_pause();
 	}
 
 	public void press_pause()
 	{
 		Time.timeScale = 0f;
-		this.onetime = true;
+		onetime = true;
 		TempstaticMemory.stop = false;
-		this.puase_panel.SetActive(true);
-		this.pause_cancel_button.SetActive(true);
-		this.pause_back_button.SetActive(true);
+		puase_panel.SetActive(true);
+		pause_cancel_button.SetActive(true);
+		pause_back_button.SetActive(true);
 	}
 
 	/// <summary>
@@ -56,46 +56,42 @@ public class Pause_button : MonoBehaviour
 	{
 		if (TempstaticMemory.stop)
 		{
-			this.press_pause();
+			press_pause();
 		}
 	}
 
 	private IEnumerator three()
 	{
-		this.onetime = false;
+		onetime = false;
 		// The wait is scaled by timeScale 0.001 set on cancel, so 0.0007 game seconds lasts about
 		// 0.7 real seconds per step.
 		yield return new WaitForSeconds(0.0007f);
-		this.timer.gameObject.SetActive(true);
-		this.timer.text = "3";
-		base.StartCoroutine("two");
-		yield break;
+		timer.gameObject.SetActive(true);
+		timer.text = "3";
+		StartCoroutine("two");
 	}
 
 	private IEnumerator two()
 	{
 		yield return new WaitForSeconds(0.0007f);
-		this.timer.text = "2";
-		base.StartCoroutine("one");
-		yield break;
+		timer.text = "2";
+		StartCoroutine("one");
 	}
 
 	private IEnumerator one()
 	{
 		yield return new WaitForSeconds(0.0007f);
-		this.timer.text = "1";
-		base.StartCoroutine("go");
-		yield break;
+		timer.text = "1";
+		StartCoroutine("go");
 	}
 
 	private IEnumerator go()
 	{
 		yield return new WaitForSeconds(0.0007f);
-		this.pause_back_button.SetActive(false);
-		this.timer.gameObject.SetActive(false);
+		pause_back_button.SetActive(false);
+		timer.gameObject.SetActive(false);
 		TempstaticMemory.stop = true;
 		TempstaticMemory.pause = false;
 		Time.timeScale = 1f;
-		yield break;
 	}
 }

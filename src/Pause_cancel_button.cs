@@ -18,6 +18,6 @@ public class Pause_cancel_button : MonoBehaviour
 		// 0 it would never finish.
 		Time.timeScale = 0.001f;
 		TempstaticMemory.pause = true;
-		this.pause_panel.SetActive(false);
+		pause_panel.SetActive(false);
 	}
 }

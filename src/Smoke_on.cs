@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -14,53 +13,52 @@ public class Smoke_on : MonoBehaviour
 
 	private void OnEnable()
 	{
-		if (base.gameObject.name.Equals("BatChange"))
+		if (gameObject.name.Equals("BatChange"))
 		{
 			// BatChange skips the Update check, so its hiding relies only on stopBat.
-			this.onetime = false;
-			base.gameObject.GetComponent<UISprite>().spriteName = "Comp 1_00001";
-			base.StartCoroutine("stopBat");
+			onetime = false;
+			gameObject.GetComponent<UISprite>().spriteName = "Comp 1_00001";
+			StartCoroutine("stopBat");
 		}
 	}
 
 	private void Start()
 	{
-		if (base.gameObject.name.Contains("small_smoke2"))
+		if (gameObject.name.Contains("small_smoke2"))
 		{
-			this.anim = base.transform.FindChild("s_smoke01").GetComponent<UISpriteAnimation>();
+			anim = transform.FindChild("s_smoke01").GetComponent<UISpriteAnimation>();
 			return;
 		}
-		if (base.gameObject.name.Equals("waterEffect"))
+		if (gameObject.name.Equals("waterEffect"))
 		{
-			this.anim = base.transform.FindChild("water01").GetComponent<UISpriteAnimation>();
+			anim = transform.FindChild("water01").GetComponent<UISpriteAnimation>();
 			return;
 		}
 		// Any other object must carry UISpriteAnimation itself, or Update throws on a null anim.
-		this.anim = base.GetComponent<UISpriteAnimation>();
+		anim = GetComponent<UISpriteAnimation>();
 	}
 
 	private IEnumerator stopBat()
 	{
 		yield return new WaitForSeconds(0.11f);
-		this.gameObject.GetComponent<UISprite>().spriteName = "Comp 1_00001";
-		this.gameObject.transform.parent.gameObject.SetActive(false);
-		yield break;
+		gameObject.GetComponent<UISprite>().spriteName = "Comp 1_00001";
+		gameObject.transform.parent.gameObject.SetActive(false);
 	}
 
 	private void Update()
 	{
-		if (this.onetime && !this.anim.isPlaying)
+		if (onetime && !anim.isPlaying)
 		{
-			base.gameObject.SetActive(false);
-			this.onetime = false;
+			gameObject.SetActive(false);
+			onetime = false;
 		}
 	}
 
 	private void OnDisable()
 	{
-		if (!base.gameObject.name.Equals("BatChange"))
+		if (!gameObject.name.Equals("BatChange"))
 		{
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

@@ -19,6 +19,6 @@ public class URLtoPlaystore : MonoBehaviour
 		// Stores "vote" so the results panel stops offering the rating board.
 		Application.OpenURL("https://store.example/app");
 		PlayerPrefs.SetInt("vote", 1);
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }
