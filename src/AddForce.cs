@@ -459,10 +459,10 @@ public class AddForce : MonoBehaviour {
 						Social.ReportScore (bestscore_hard, timeTableId, result => {});
 						// Progress is a percentage. For example, a best of 15 against a goal of 30
 						// reports 50.
-						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Time", 30), bestscore_hard / (float)30 * maxDuringTime, result => { });
-						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Time", 50), bestscore_hard / (float)50 * maxDuringTime, result => { });
-						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Time", 120), bestscore_hard / (float)120 * maxDuringTime, result => { });
-						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Time", 150), bestscore_hard / (float)150 * maxDuringTime, result => { });
+						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Time", 30), bestscore_hard / 30f * 100, result => { });
+						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Time", 50), bestscore_hard / 50f * 100, result => { });
+						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Time", 120), bestscore_hard / 120f * 100, result => { });
+						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Time", 150), bestscore_hard / 150f * 100, result => { });
 				}
 				// Each reward is guarded by its own flag, so it is granted once per device.
 				if (bestscore_hard >= 30 && PlayerPrefs.GetInt ("hard_ac_30", 0) == 0) {
@@ -488,11 +488,11 @@ public class AddForce : MonoBehaviour {
 		private void PlayTime_Achievement() {
 				int play_val = PlayerPrefs.GetInt ("play_count", 0);
 				if (Social.localUser.authenticated) {
-						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Play", 30), play_val / (float)30 * maxDuringTime, result => { });
-						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Play", 60), play_val / (float)60 * maxDuringTime, result => { });
+						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Play", 30), play_val / 30f * 100, result => { });
+						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Play", 60), play_val / 60f * 100, result => { });
 						// Dividing and then multiplying by 100 returns the raw count. With a goal
 						// of 100, that equals the percentage.
-						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Play", 100), play_val / maxDuringTime * maxDuringTime, result => { });
+						Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Play", 100), play_val / 100f * 100, result => { });
 				}
 				if (play_val >= 30 && PlayerPrefs.GetInt ("play_ac_30", 0) == 0) {
 						PlayerPrefs.SetInt ("gold", PlayerPrefs.GetInt ("gold", 0) + 30);
@@ -517,12 +517,12 @@ public class AddForce : MonoBehaviour {
 				int gold_val = PlayerPrefs.GetInt ("gold", 0);
 				if (Social.localUser.authenticated) {
 						if (gold_val >= 500 && PlayerPrefs.GetInt ("gold_ac_500", 0) == 0) {
-								Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Gold", 500), gold_val / (float)500 * maxDuringTime, result => { });
+								Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Gold", 500), gold_val / 500f * 100, result => { });
 								PlayerPrefs.SetInt ("gold", PlayerPrefs.GetInt ("gold", 0) + 30);
 								PlayerPrefs.SetInt ("gold_ac_500", 1);
 						}
 						if (gold_val >= 1000 && PlayerPrefs.GetInt ("gold_ac_1000", 0) == 0) {
-								Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Gold", 1000), gold_val / (float)1000 * maxDuringTime, result => { });
+								Social.ReportProgress (AchivIdDatabase.GetAchiveID ("Gold", 1000), gold_val / 1000f * 100, result => { });
 								PlayerPrefs.SetInt ("gold", PlayerPrefs.GetInt ("gold", 0) + 60);
 								PlayerPrefs.SetInt ("gold_ac_1000", 1);
 						}
