@@ -7,7 +7,7 @@ public class Angry_count : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        gage = base.gameObject.transform.FindChild("gage_anch").gameObject;
+        gage = gameObject.transform.FindChild("gage_anch").gameObject;
 	}
 	
 	// Update is called once per frame

@@ -24,14 +24,14 @@ public class Back_Balloon_clicked : MonoBehaviour {
         // Range(1, 3) returns 1 or 2, choosing the float direction.
         right_left = Random.Range(1, 3);
         // Renaming to "gold_balloon" means only the gold branch in OnPress can match.
-        base.gameObject.name = "gold_balloon";
+        gameObject.name = "gold_balloon";
         if (right_left == 1)
         {
-            base.gameObject.GetComponent<Animator>().SetTrigger("right");
+            gameObject.GetComponent<Animator>().SetTrigger("right");
         }
         else
         {
-            base.gameObject.GetComponent<Animator>().SetTrigger("left");
+            gameObject.GetComponent<Animator>().SetTrigger("left");
         }
 	}
 	
@@ -47,13 +47,13 @@ public class Back_Balloon_clicked : MonoBehaviour {
     {
         if (onetime)
         {
-            if (base.gameObject.name.Contains("gold"))
+            if (gameObject.name.Contains("gold"))
             {
-                base.gameObject.GetComponent<UIPlaySound>().audioClip = coin;
-                base.gameObject.GetComponent<UIPlaySound>().enabled = true;
+                gameObject.GetComponent<UIPlaySound>().audioClip = coin;
+                gameObject.GetComponent<UIPlaySound>().enabled = true;
 
-                base.gameObject.GetComponent<Animator>().speed = 3f;
-                Transform money_pos = base.gameObject.transform.FindChild("money_pos");
+                gameObject.GetComponent<Animator>().speed = 3f;
+                Transform money_pos = gameObject.transform.FindChild("money_pos");
 
                 money_pos.transform.FindChild("coin").gameObject.SetActive(true);
                 money_pos.transform.FindChild("touch_effect").gameObject.SetActive(true);
@@ -72,13 +72,13 @@ public class Back_Balloon_clicked : MonoBehaviour {
                 // Saved at once so the gold is kept even if the run ends suddenly.
                 PlayerPrefs.SetInt("gold", TempstaticMemory.gold);
             }
-            else if (base.gameObject.name.Contains("time"))
+            else if (gameObject.name.Contains("time"))
             {
-                base.gameObject.GetComponent<UIPlaySound>().audioClip = clock;
-                base.gameObject.GetComponent<UIPlaySound>().enabled = true;
+                gameObject.GetComponent<UIPlaySound>().audioClip = clock;
+                gameObject.GetComponent<UIPlaySound>().enabled = true;
 
-                base.gameObject.GetComponent<Animator>().speed = 3f;
-                Transform money_pos = base.gameObject.transform.FindChild("money_pos");
+                gameObject.GetComponent<Animator>().speed = 3f;
+                Transform money_pos = gameObject.transform.FindChild("money_pos");
 
                 money_pos.transform.FindChild("clock").gameObject.SetActive(true);
                 money_pos.transform.FindChild("touch_effect").gameObject.SetActive(true);

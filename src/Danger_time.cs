@@ -14,7 +14,7 @@ public class Danger_time : MonoBehaviour {
 	void Update () {
 	
         // Starts the warning blink for 1 to 5; at 0 nothing happens, and non-numeric text throws.
-        if(short.Parse(base.gameObject.GetComponent<UILabel>().text) <=5 && short.Parse(base.gameObject.GetComponent<UILabel>().text) !=0 && ing==false)
+        if(short.Parse(gameObject.GetComponent<UILabel>().text) <=5 && short.Parse(gameObject.GetComponent<UILabel>().text) !=0 && ing==false)
         {
             ing = true;
             StartCoroutine("Danger_time_label");

@@ -34,9 +34,9 @@ public class Fever_coin_get_gold : MonoBehaviour {
     void OnPress()
     {
         // Tapping removes a coin early only if its parent is named as a fever object.
-        if (base.gameObject.transform.parent.name.Contains("fever"))
+        if (gameObject.transform.parent.name.Contains("fever"))
         {
-            Destroy(base.gameObject.transform.parent.gameObject);
+            Destroy(gameObject.transform.parent.gameObject);
         }
     }
 }

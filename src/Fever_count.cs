@@ -21,16 +21,16 @@ public class Fever_count : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        f_1 = base.gameObject.transform.FindChild("1").gameObject;
-        f_2 = base.gameObject.transform.FindChild("2").gameObject;
-        f_3 = base.gameObject.transform.FindChild("3").gameObject;
-        f_4 = base.gameObject.transform.FindChild("4").gameObject;
-        f_5 = base.gameObject.transform.FindChild("5").gameObject;
-        f_6 = base.gameObject.transform.FindChild("6").gameObject;
-        f_7 = base.gameObject.transform.FindChild("7").gameObject;
-        f_8 = base.gameObject.transform.FindChild("8").gameObject;
-        f_9 = base.gameObject.transform.FindChild("9").gameObject;
-        f_10 = base.gameObject.transform.FindChild("10").gameObject;
+        f_1 = gameObject.transform.FindChild("1").gameObject;
+        f_2 = gameObject.transform.FindChild("2").gameObject;
+        f_3 = gameObject.transform.FindChild("3").gameObject;
+        f_4 = gameObject.transform.FindChild("4").gameObject;
+        f_5 = gameObject.transform.FindChild("5").gameObject;
+        f_6 = gameObject.transform.FindChild("6").gameObject;
+        f_7 = gameObject.transform.FindChild("7").gameObject;
+        f_8 = gameObject.transform.FindChild("8").gameObject;
+        f_9 = gameObject.transform.FindChild("9").gameObject;
+        f_10 = gameObject.transform.FindChild("10").gameObject;
         //Fever_count -> fever_count 화면에 보여주기
         Setting_fever_count();
 	}
