@@ -9,7 +9,7 @@ public class Character_buy : MonoBehaviour {
 	/// Has 39 slots, but only indices 0 to 36 are cloned. Item 0 is the random pick, and 1 to 36
 	/// are characters.
 	/// </summary>
-	public GameObject[] character_button = new GameObject [39];
+	public GameObject[] character_button = new GameObject [TempstaticMemory.MaxItemCount];
 	public GameObject character_manager;
 	public GameObject language_setting_object;
 	public GameObject bellator_icon;
@@ -55,7 +55,7 @@ public class Character_buy : MonoBehaviour {
 	}
 	
 	private void Start(){
-		language_Setting i = language_setting_object.GetComponent<language_Setting>();
+		language_Setting language_scr = language_setting_object.GetComponent<language_Setting>();
 
 		// Starts at 1, so Item 0 gets no localized name here. The name must be "Item <number>"
 		// with one space: "Item 12" gives 12 for getCharacterName. Any other form throws on the
@@ -66,7 +66,7 @@ public class Character_buy : MonoBehaviour {
 			// name would make it throw.
 			transform.FindChild( string.Format( _get_character_name))
 				.transform.FindChild("label").GetComponent<UILabel>().text
-					= i.getCharacterName( short.Parse( character_button[m].name.Split(' ')[1]));
+					= language_scr.getCharacterName( short.Parse( character_button[m].name.Split(' ')[1]));
 		}
 		// With no saved value GetInt returns 0, so the random option is applied. A saved number
 		// outside 0 to 36 has no matching child, and FindChild returns null.
