@@ -89,8 +89,7 @@ public class Carrige_Setting : MonoBehaviour {
 			// Random.Range with int arguments excludes the upper bound, so the index is always
 			// valid. With 3 owned ids the index is 0, 1 or 2.
 			int c_list_random_num = Random.Range(0, c_list.Count);
-			int c_num = (int)c_list[c_list_random_num];
-			int id = c_num;
+			int id = (int)c_list[c_list_random_num];
 			select_num = id;
 			TempstaticMemory.random_carriage_num = id;
 		}

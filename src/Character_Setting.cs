@@ -99,8 +99,7 @@ public class Character_Setting : MonoBehaviour {
 			// 0 .. Count - 1.
 			int index = UnityEngine.Random.Range(0,m_list.Count);
 			// m_list is an untyped ArrayList, so the boxed int has to be cast back.
-			int haveItem = (int)m_list[index];
-			select_num = haveItem;
+			select_num = (int)m_list[index];
 			TempstaticMemory.random_character_num = select_num;
 		}else{
 			// Resetting this to 0 records that no random or temporary pick is in effect.

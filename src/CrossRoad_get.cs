@@ -17,11 +17,11 @@ public class CrossRoad_get : MonoBehaviour {
 	}
 	
 	void OnClick () {
-		if (UnityEngine.Application.platform == RuntimePlatform.Android)
+		if (Application.platform == RuntimePlatform.Android)
 		{
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.yodo1.crossyroad&hl=ko");
 
-		} else if (UnityEngine.Application.platform == RuntimePlatform.IPhonePlayer)
+		} else if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			Application.OpenURL("https://itunes.apple.com/app/id924373886");
 		} else

@@ -35,9 +35,8 @@ public class GameStart_button : MonoBehaviour {
 
 		logo.SetActive (false);
 
-		int n = PlayerPrefs.GetInt ("removeAD", 0);
-		bool b = n == 0 ? false : true;
-		if (!b) {
+		bool isbuyRemove = PlayerPrefs.GetInt ("removeAD", 0) == 0 ? false : true;
+		if (!isbuyRemove) {
 		}
 		menu_panel.SetActive (false);
 		option_button.SetActive (false);

@@ -54,10 +54,10 @@ public class TotemControl : MonoBehaviour {
 	{
 		transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f);
 		if (pos == 'l') {
-			Vector2 temp = new Vector2(UnityEngine.Random.Range(140f, 223.9f), 36f);
+			Vector2 temp = new Vector2(Random.Range(140f, 223.9f), 36f);
 			transform.localPosition = temp;
 		} else {
-			Vector2 temp = new Vector2(UnityEngine.Random.Range(-231f, -138f), 36f);
+			Vector2 temp = new Vector2(Random.Range(-231f, -138f), 36f);
 			transform.localPosition = temp;
 		}
 		this.command = command;
