@@ -223,23 +223,23 @@ public class Gold_object_get_gold : MonoBehaviour {
 					
 					GameObject exp = Instantiate(Resources.Load("Prefab/Explosion")) as GameObject;
 					
-					Vector2 mat = gameObject.transform.position;
+					Vector2 exp_pos = gameObject.transform.position;
 					// A fixed world height for the explosion; miners use a local offset instead.
-					mat.y = 0.2832031f;
+					exp_pos.y = 0.2832031f;
 					
 					exp.transform.SetParent(transform.root);
 					exp.transform.localScale = new Vector3(1, 1, 1);
 					
 					if(gameObject.name.Contains("miner")){
 						
-						mat = gameObject.transform.localPosition;
+						exp_pos = gameObject.transform.localPosition;
 						//x는 상관없지만 y는 반드시 올려줘야함 (이것때문에 광산 오브젝트가 커진것)
-						mat.y = mat.y + 60;
+						exp_pos.y = exp_pos.y + 60;
 						
-						exp.transform.localPosition = mat;
+						exp.transform.localPosition = exp_pos;
 					}else{
 						
-						exp.transform.position = mat;
+						exp.transform.position = exp_pos;
 					}
 					
 					exp.SetActive(true);
