@@ -89,7 +89,7 @@ public class Start_Menu_Buttons : MonoBehaviour {
                 Debug.Log("You need Log in Google Play Service to Rank");
                 // Activate makes the Play Games plugin the Social platform before the sign-in
                 // request.
-                GooglePlayGames.PlayGamesPlatform.Activate();
+                PlayGamesPlatform.Activate();
                 Social.localUser.Authenticate((bool result) => {
                     
                     if (result)
@@ -108,7 +108,7 @@ public class Start_Menu_Buttons : MonoBehaviour {
             else
             {
                 Debug.Log("You need Log in Google Play Service to Achievement");
-                GooglePlayGames.PlayGamesPlatform.Activate();
+                PlayGamesPlatform.Activate();
                 Social.localUser.Authenticate((bool result) => {
                     if (result)
                     {
